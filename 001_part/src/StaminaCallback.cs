@@ -1,7 +1,6 @@
 using Boo.Lang.Runtime;
 using System;
 using UnityEngine;
-using UnityEngine.UI;
 
 [Serializable]
 public class StaminaCallback : MonoBehaviour

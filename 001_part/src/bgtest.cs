@@ -1,7 +1,8 @@
 using System;
 using UnityEngine;
-using UnityEngine.UI;
 using Boo.Lang.Runtime;
+
+public enum preftype{ middle, down, fog}
 
 [Serializable]
 public class bgtest : MonoBehaviour

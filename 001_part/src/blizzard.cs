@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityEngine.UI;
 using Boo.Lang.Runtime;
 
 [Serializable]

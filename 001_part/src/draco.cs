@@ -1,5 +1,7 @@
 using UnityEngine;
 
+public enum Immune{ fireImmune, frostImmune, infecImmune, darkImmune}
+
 [System.Serializable]
 public class draco : MonoBehaviour
 {

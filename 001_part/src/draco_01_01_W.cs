@@ -1,6 +1,9 @@
 using UnityEngine;
 using System.Collections;
 
+public enum dweapon{ Draco, DragonBomb}
+public enum dweaponattri{ none, posion, frost, fire, dark}
+
 [System.Serializable]
 public class draco_01_01_W : MonoBehaviour
 {

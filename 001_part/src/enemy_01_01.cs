@@ -1,6 +1,9 @@
 using UnityEngine;
 using System.Collections;
 
+public enum EImmune{ none, infecImmune, frostImmune, fireImmune, darkImmune}
+public enum enemyHealth{ enemyHealth1_2, enemyHealth3, enemyHealth4, enemybossHealth, enemyBossDraco, dropBox, dropBoxmonster, adddead}
+
 [System.Serializable]
 public class enemy_01_01 : MonoBehaviour
 {

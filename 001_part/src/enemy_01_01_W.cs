@@ -1,6 +1,8 @@
 using UnityEngine;
 using System.Collections;
 
+public enum WeaponType{ Nomal, circle, darklaser, spear, pigeon, fllow, knife}
+
 /// <summary>
 /// Enemy shot that moves by weapon type and switches itself off on hits, when the boss phase ends,
 /// or after firedel seconds.

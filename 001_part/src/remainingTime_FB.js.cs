@@ -22,9 +22,9 @@ public class remainingTime_F : MonoBehaviour{
 	public void RemainCheck(){
 		
 
-		// "facebookpost" 1 means available, so the timestamp is dropped; 0 means cooling down and
-		// needs "facebookpostTime".
-		remainCount = PlayerPrefs.GetInt("facebookpost");
+		// "facebookpost" 1 (or unset, as on a fresh save) means available, so the timestamp is
+		// dropped; 0 means cooling down and needs "facebookpostTime".
+		remainCount = PlayerPrefs.HasKey("facebookpost") ? PlayerPrefs.GetInt("facebookpost") : 1;
 			if( remainCount == 1 ){
 				PlayerPrefs.SetInt("facebookpost",1);
 				if( PlayerPrefs.HasKey("facebookpostTime") ){
@@ -43,7 +43,7 @@ public class remainingTime_F : MonoBehaviour{
 			
 		System.DateTime getTime;	//stevTime 시간을 계산위해서 다시 불러오고
 					
-		// Parse throws if the key is missing, because GetString then returns an empty string.
+		// Reached only with the flag written as 0, which must come with this timestamp.
 		getTime = System.DateTime.Parse(j);
 			
 		System.TimeSpan count;		//차이를 구하기위해 변수 선언

@@ -22,8 +22,8 @@ public class remainingTime_T : MonoBehaviour{
 	public void RemainCheck(){
 		
 
-		// 1 means the reward is available and clears the stored time; 0 means cooling down.
-		remainCount = PlayerPrefs.GetInt("twitterpost");
+		// 1 (or unset) means the reward is available and clears the stored time; 0 means cooling down.
+		remainCount = PlayerPrefs.HasKey("twitterpost") ? PlayerPrefs.GetInt("twitterpost") : 1;
 			if( remainCount == 1 ){
 				PlayerPrefs.SetInt("twitterpost",1);
 				if( PlayerPrefs.HasKey("twitterpostTime") ){
@@ -42,7 +42,7 @@ public class remainingTime_T : MonoBehaviour{
 			
 		System.DateTime getTime;	//stevTime 시간을 계산위해서 다시 불러오고
 					
-		// Throws on a missing or unparsable timestamp while "twitterpost" is 0.
+		// Reached only with the flag written as 0, which must come with this timestamp.
 		getTime = System.DateTime.Parse(j);
 			
 		System.TimeSpan count;		//차이를 구하기위해 변수 선언

@@ -1729,6 +1729,40 @@ public class storecallback : MonoBehaviour
 	}
 
 	/// <summary>
+	/// The weapon twin of BuyDragonCallback. Equipping also sets "weapontype": weapons 0–7 (tab 0)
+	/// are "rifle", 8–15 (tab 1) "throw".
+	/// </summary>
+	public virtual void BuyWeaponCallback (int i)
+	{
+		bool on = true;
+		if (this.weaponKey[i].active == on)
+		{
+			if (PlayerPrefs.GetInt("bdcoins") >= this.weaponprice[i])
+			{
+				this.ItemName = this.weaponbutton[i].name;
+				this.BuyItem(this.ItemName);
+				PlayerPrefs.SetString("equipweapon", this.ItemName);
+				PlayerPrefs.SetString("weapontype", i < 8 ? "rifle" : "throw");
+				PlayerPrefs.SetInt("bdcoins", this.totalCoin - this.weaponprice[i]);
+				((sound_shoot)this.storeSound[4].GetComponent(typeof(sound_shoot))).Pangsound_m();
+			}
+			else
+			{
+				this.goCashString = "cashopen";
+				this.GoCashOpen();
+				this.goCashClose.SetActiveRecursively(true);
+				((sound_shoot)this.storeSound[1].GetComponent(typeof(sound_shoot))).Pangsound_m();
+			}
+		}
+		else
+		{
+			this.ItemName = this.weaponbutton[i].name;
+			PlayerPrefs.SetString("equipweapon", this.ItemName);
+			PlayerPrefs.SetString("weapontype", i < 8 ? "rifle" : "throw");
+		}
+	}
+
+	/// <summary>
 	/// An unowned dragon costs gold, is added to the owned list and is equipped. An owned one only
 	/// ever switches the equipped dragon; there is no unequip.
 	/// </summary>

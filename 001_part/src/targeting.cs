@@ -1,6 +1,9 @@
 using UnityEngine;
 using System.Collections;
 
+public enum Eweapon{ Straight, Bomb, bolt, Blizzard, draco, Missile, Machine, knife, Machine_Straight, Cross}
+public enum AttackT{ none, attack, special, special_1, dash}
+
 [System.Serializable]
 public class targeting : MonoBehaviour
 {

@@ -1,6 +1,8 @@
 using UnityEngine;
 using System.Collections;
 
+public enum EnemyMove{ Rush01, Rush02, TopPass, TopPassRe, TopDown, unitTopDown, unitTopDownRe, unitRandom, BossunitRandom, BossCheck, Norush, follow}
+
 [System.Serializable]
 public class teammove : MonoBehaviour
 {
