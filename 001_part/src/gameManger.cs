@@ -146,13 +146,14 @@ public class gameManger : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The boss comes once myTimer reaches BossSpawnTime. Units come one a second and come back the
-	/// same way after they fall (killed or gone off screen, both leave them inactive); on
-	/// BossSpawnTime 0 stages every fallen unit comes back at each wave time instead.
+	/// The boss comes once myTimer passes BossSpawnTime (on a time attack stage that is the end).
+	/// Units come one a second and come back the same way after they fall (killed or gone off
+	/// screen, both leave them inactive); on BossSpawnTime 0 stages every fallen unit comes back
+	/// at each wave time teammove sets instead.
 	/// </summary>
 	public virtual void MonsterIn()
 	{
-		if (!bossIn && myTimer >= mapmove.BossSpawnTime)
+		if (!bossIn && myTimer > mapmove.BossSpawnTime)
 		{
 			bossIn = true;
 			for (int i = 0; i < monsters.Length; i++)

@@ -78,6 +78,8 @@ namespace UnityEngine
 		public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
 		public Component GetComponent(string type) => components.FirstOrDefault(c => c.GetType().Name == type);
 		public T GetComponent<T>() where T : Component => (T)GetComponent(typeof(T));
+		public Component GetComponentInChildren(Type type) => GetComponent(type) ?? transform.children.Select(c => c.gameObject.GetComponentInChildren(type)).FirstOrDefault(c => c != null);
+		public Component[] GetComponents(Type type) => components.Where(type.IsInstanceOfType).ToArray();
 		public bool CompareTag(string t) => tag == t;
 
 		public Renderer renderer => GetComponent<Renderer>();
