@@ -145,8 +145,9 @@ namespace UnityEngine
 
 		static void Set(string key, object v)
 		{
-			values[key] = JsonSerializer.SerializeToElement(v);
-			Host.Trace?.Invoke($"pref {key} = {v}");
+			JsonElement e = JsonSerializer.SerializeToElement(v);
+			if (!values.TryGetValue(key, out JsonElement old) || old.GetRawText() != e.GetRawText()) Host.Trace?.Invoke($"pref {key} = {v}");
+			values[key] = e;
 			if (file != null) File.WriteAllText(file, JsonSerializer.Serialize(values));
 		}
 
