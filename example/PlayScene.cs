@@ -1,3 +1,5 @@
+// Scene 03_play (the run: player, enemies, pools, panels) and the prefabs Resources.Load asks for
+// in it: monsters by MonsterNumber name, player/enemy/draco/dragon shots, hit effects, backgrounds.
 using System;
 using UnityEngine;
 using SmoothMoves;
@@ -64,17 +66,8 @@ public static partial class Scenes
 		GameObject manager = Obj("gameManger");
 		var gm = manager.AddComponent<gameManger>();
 		var count = manager.AddComponent<counter>();
-		gm.enemyDamage = 20;
-		gm.enemyHealth1_2 = 60;
-		gm.enemyHealth3 = 120;
-		gm.enemyHealth4 = 180;
-		gm.enemyBossHealth = 600;
-		gm.enemyBossDraco = 300;
-		gm.ManaDrop = 30;
-		gm.CoinDrop = 60;
-		gm.bgPrefMiddle = 1000;
-		gm.bgPrefDown = 2000;
-		gm.bgPreffog = 500;
+		(gm.enemyDamage, gm.enemyHealth1_2, gm.enemyHealth3, gm.enemyHealth4, gm.enemyBossHealth, gm.enemyBossDraco) = (20, 60, 120, 180, 600, 300);
+		(gm.ManaDrop, gm.CoinDrop, gm.bgPrefMiddle, gm.bgPrefDown, gm.bgPreffog) = (30, 60, 1000, 2000, 500);
 		// 0 bomb/mace, 1 hit, 2 death, 3 rocket, 4 draco bomb.
 		gm.monsterSound = Sounds("monsterSound", 5, manager);
 		gm.fxdeadSpawn = PlayPool("fxdead", 5, null, o => o.AddComponent<fxrespawn>());
@@ -156,10 +149,7 @@ public static partial class Scenes
 		p.PlayerWeapon = PlayWeapons;
 		p.aniControl = true;
 		p.dragon_fire_Check = true;
-		p.enemyFire = 0.5f;
-		p.enemyfrost = 0.3f;
-		p.enemyinfecTime = 3;
-		p.enemyDarkTime = 3;
+		(p.enemyFire, p.enemyfrost, p.enemyinfecTime, p.enemyDarkTime) = (0.5f, 0.3f, 3, 3);
 		p.powupFx = Obj("powupFx", body, null, false);
 		p.aniclipFx = p.powupFx.AddComponent<BoneAnimation>();
 		p.Shield = Obj("Shield", body, "sheild", false);
@@ -210,9 +200,10 @@ public static partial class Scenes
 		(p.aniclipPlayer, p.aniclipPlayer01, p.aniclipPlayer02, p.aniclipPlayer03, p.aniclipPlayer04) = (bones[0], bones[1], bones[2], bones[3], bones[4]);
 		// The flying machine drops its own bombs.
 		PlayTarget(p.mm[3], "targetWeapon_dragon", W.draco, "dragon_bomb", 1.5f, bones[3], 90).DrgonCheck = true;
+		p.mm[3].SetActiveRecursively(false);
 		knight.dragonBones = bones;
 		knight.weaponBone = "weapon";
-		foreach (string w in PlayWeapons) knight.textureSearchReplaceList.Add(new TextureSearchReplace());
+		foreach (string _ in PlayWeapons) knight.textureSearchReplaceList.Add(new TextureSearchReplace());
 		var axe = Script<bdWeapon>("bdWeapon", body);
 		axe._Weapon = axe.gameObject.AddComponent<BoneAnimation>();
 		axe.textureSearchReplaceList.Add(new TextureSearchReplace());
@@ -231,6 +222,7 @@ public static partial class Scenes
 			var look = p.draco[i].AddComponent<BoneAnimation>();
 			for (int j = 0; j < d.shots; j++)
 				PlayTarget(p.draco[i], "dracoWeapon", W.draco, "draco_" + d.attri, 1, look, 90, (j - d.shots / 2) * 15).DracoCheck = true;
+			p.draco[i].SetActiveRecursively(false);
 		}
 		move.transform.position = new Vector3(-6, 0, 0);
 		GameObject wall = Obj("dracomove", null, "dracowallleft");
@@ -240,7 +232,8 @@ public static partial class Scenes
 
 		// The other touch controls, each on a rig of its own.
 		Obj("PlayerMove_B").AddComponent<CharacterController>().gameObject.AddComponent<playermove_B>();
-		Obj("movetest").AddComponent<CharacterController>().gameObject.AddComponent<movetest>().speed = 2;
+		var tryMove = Obj("movetest").AddComponent<CharacterController>().gameObject.AddComponent<movetest>();
+		(tryMove.speed, tryMove.nowPositionX, tryMove.nowPositionY) = (2, 1, 1);
 		var relative = Obj("PlayerRelativeControl").AddComponent<CharacterController>().gameObject.AddComponent<PlayerRelativeControl>();
 		relative.moveJoystick = Script<Joystick>("Joystick");
 
@@ -318,6 +311,7 @@ public static partial class Scenes
 	static targeting PlayTarget(GameObject parent, string name, W type, string fx, float late, BoneAnimation bones, float yaw = -90, float pitch = 0)
 	{
 		var t = Script<targeting>(name, parent);
+		t.transform.localPosition = Vector3.zero;
 		t.transform.localRotation = Quaternion.Euler(pitch, yaw, 0);
 		t.EWeaponType = type;
 		t.WeaponFxName = fx;
@@ -336,6 +330,7 @@ public static partial class Scenes
 		var m = root.AddComponent<teammove>();
 		m.enemyType = type;
 		GameObject b = Obj(name, root, tag);
+		b.transform.localPosition = Vector3.zero;
 		b.AddComponent<Renderer>();
 		b.AddComponent<Collider>();
 		var e = b.AddComponent<enemy_01_01>();
@@ -361,7 +356,7 @@ public static partial class Scenes
 		EnemyMove type = boss ? (" 6 7 12 15 30 42 ".Contains(" " + s + " ") ? EnemyMove.TopDown : " 21 24 36 39 43 45 48 ".Contains(" " + s + " ") ? EnemyMove.BossunitRandom : EnemyMove.BossCheck)
 			: dead ? EnemyMove.TopPass : s == 36 ? EnemyMove.follow : (s == 25 || s == 31) && (k == 3 || k == 4) ? EnemyMove.unitRandom
 			: s % 3 == 0 ? (k % 2 == 1 ? EnemyMove.unitRandom : EnemyMove.unitTopDown)
-			: new[] { EnemyMove.Rush01, EnemyMove.unitRandom, EnemyMove.TopPass, EnemyMove.unitTopDown, EnemyMove.Rush02 }[(s + k) % 5];
+			: new[] { EnemyMove.Rush01, EnemyMove.unitRandom, EnemyMove.TopPass, EnemyMove.unitTopDown, EnemyMove.Rush02 }[(s + k - 2) % 5];
 		enemyHealth health = boss ? enemyHealth.enemybossHealth : dead ? enemyHealth.adddead : k <= 2 ? enemyHealth.enemyHealth1_2
 			: k == 3 ? enemyHealth.enemyHealth3 : k == 4 ? enemyHealth.enemyHealth4 : enemyHealth.enemyBossDraco;
 		GameObject root = Obj(name);
