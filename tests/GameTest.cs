@@ -14,6 +14,8 @@ public abstract class GameTest : IDisposable
 		Host.Reset();
 		Host.Log = s => { };
 		PlayerPrefs.FilePath = null;
+		Screen.width = 1024;
+		Screen.height = 768;
 		Scenes.Register();
 		UnityEngine.Random.seed = 7;
 	}

@@ -8,8 +8,6 @@ public class MainMapTests : GameTest
 {
 	public MainMapTests()
 	{
-		Screen.width = 1024;
-		Screen.height = 768;
 		maploading.splashon = false;
 		maploading.storeopen = 0;
 	}

@@ -6,12 +6,6 @@ public class PlayerTests : GameTest
 {
 	const float Hit = 19.8f / 200; // enemyDamage 20 less BronzeDragon's defence 10 (1%), over its Health 200
 
-	public PlayerTests()
-	{
-		Screen.width = 1024;
-		Screen.height = 768;
-	}
-
 	static gameManger GM => Get<gameManger>("gameManger");
 	static counter Count => Get<counter>("gameManger");
 	static playermove Move => Get<playermove>("PlayerMove");
