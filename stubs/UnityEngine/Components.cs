@@ -11,7 +11,6 @@ using System.Text.Json;
 namespace UnityEngine
 {
 	public class Texture : Object { }
-	public class Texture2D : Texture { }
 
 	public class Material : Object
 	{
@@ -32,7 +31,6 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		public Material material = new Material();
-		public bool enabled = true;
 		internal override Component CloneFor(GameObject owner)
 		{
 			var r = (Renderer)base.CloneFor(owner);
@@ -41,15 +39,10 @@ namespace UnityEngine
 		}
 	}
 
-	public class MeshRenderer : Renderer { }
-
 	public class Collider : Component
 	{
 		public bool enabled = true;
-		public bool isTrigger = true;
 	}
-
-	public class BoxCollider : Collider { }
 
 	public class Rigidbody : Component
 	{
@@ -161,11 +154,6 @@ namespace UnityEngine
 		public static void DeleteKey(string key)
 		{
 			values.Remove(key);
-			if (file != null) File.WriteAllText(file, JsonSerializer.Serialize(values));
-		}
-		public static void DeleteAll()
-		{
-			values.Clear();
 			if (file != null) File.WriteAllText(file, JsonSerializer.Serialize(values));
 		}
 	}

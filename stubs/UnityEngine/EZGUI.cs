@@ -19,15 +19,12 @@ public class SpriteText : MonoBehaviour
 
 public class UIButton : MonoBehaviour
 {
-	public string text;
-	public string Text { get => text; set => text = value; }
 }
 
 public class UIStateToggleBtn : MonoBehaviour
 {
 	public int StateNum;
 	public void SetToggleState(int state, bool suppressTransition) => StateNum = state;
-	public void SetToggleState(int state) => StateNum = state;
 }
 
 public class UIProgressBar : MonoBehaviour

@@ -31,7 +31,6 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component>();
 		internal bool _active = true, keep, asset;
 		public string tag = "Untagged";
-		public int layer;
 
 		public GameObject() : this("New Game Object") { }
 
@@ -181,11 +180,6 @@ namespace UnityEngine
 			foreach (Coroutine c in Host.routines.Where(c => c.owner == this && c.name == methodName)) c.done = true;
 		}
 
-		public void StopAllCoroutines()
-		{
-			foreach (Coroutine c in Host.routines.Where(c => c.owner == this)) c.done = true;
-		}
-
 		public void Invoke(string methodName, float time) => Host.invokes.Add((this, methodName, Time.time + time));
 
 		internal override Component CloneFor(GameObject owner)
@@ -245,10 +239,7 @@ namespace UnityEngine
 		}
 
 		public Transform root => _parent == null ? this : _parent.root;
-		public int childCount => children.Count;
-		public Vector3 forward => rotation * Vector3.forward;
 		public Vector3 right => rotation * Vector3.right;
-		public Vector3 up => rotation * Vector3.up;
 
 		internal void SetParentRaw(Transform p)
 		{
@@ -257,15 +248,11 @@ namespace UnityEngine
 		}
 
 		public Transform FindChild(string name) => children.FirstOrDefault(c => c.name == name);
-		public Transform Find(string name) => FindChild(name);
-		public Transform GetChild(int i) => children[i];
 		public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 		public void Translate(Vector3 v) => position += rotation * v;
-		public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
 		public void Rotate(Vector3 euler) => localRotation = localRotation * Quaternion.Euler(euler);
 		public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
 		public void LookAt(Vector3 target) => rotation = Quaternion.LookRotation(target - position, Vector3.up);
-		public void LookAt(Transform target) => LookAt(target.position);
 		public Vector3 TransformDirection(Vector3 d) => rotation * d;
 
 		internal override Component CloneFor(GameObject owner)
@@ -294,7 +281,7 @@ namespace UnityEngine
 
 		static GameObject Copy(GameObject source, Transform parent, Dictionary<Object, Object> map)
 		{
-			var g = new GameObject(source.name) { tag = source.tag, layer = source.layer, _active = source._active };
+			var g = new GameObject(source.name) { tag = source.tag, _active = source._active };
 			g.components.Clear();
 			map[source] = g;
 			foreach (Component c in source.components)

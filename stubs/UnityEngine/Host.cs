@@ -277,7 +277,6 @@ namespace UnityEngine
 	{
 		internal string level;
 		public bool isDone { get; internal set; }
-		public float progress => isDone ? 1 : 0;
 	}
 
 	public static class Application

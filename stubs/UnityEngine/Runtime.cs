@@ -53,7 +53,6 @@ namespace UnityScript.Lang
 		}
 
 		public void Add(object value) => InnerList.Add(value);
-		public void Push(object value) => InnerList.Add(value);
 	}
 
 	public static class Extensions
