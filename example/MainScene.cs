@@ -35,6 +35,7 @@ public static partial class Scenes
 		m.helpPannel = new[] { page, Obj("helpLeft", page, null, false), Obj("helpRight", page, null, false), Obj("helpCursor", null, null, false) };
 		m.hleptextures = new Texture[5];
 		for (int i = 0; i < 5; i++) m.hleptextures[i] = new Texture { name = "help" + i };
+		page.renderer.material.mainTexture = m.hleptextures[0];
 	}
 
 	/// <summary>The hidden loading panel of 01_main and 02_map: its flying dragon and a tip.</summary>

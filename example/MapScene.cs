@@ -100,7 +100,7 @@ public static partial class Scenes
 			var star = Script<mapstar>($"stage{i + 1:00}", b, false);
 			star.gameObject.AddComponent<UIButton>();
 			star.starobj = Obj("mark", star.gameObject, null, false);
-			star.starobjN = MapObjs("star", 5, star.gameObject, false);
+			star.starobjN = MapObjs("star", 5, star.starobj, false);
 			b.transform.localPosition = new Vector3(i % 8 * 2.5f - 8.75f, 5 - i / 8 * 2, 0);
 		}
 		map.flag = Obj("flag", mg);

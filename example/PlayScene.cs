@@ -236,6 +236,7 @@ public static partial class Scenes
 		(tryMove.speed, tryMove.nowPositionX, tryMove.nowPositionY) = (2, 1, 1);
 		var relative = Obj("PlayerRelativeControl").AddComponent<CharacterController>().gameObject.AddComponent<PlayerRelativeControl>();
 		relative.moveJoystick = Script<Joystick>("Joystick");
+		(relative.moveJoystick.padCorner, relative.moveJoystick.padSize) = (new Vector2(40, 40), new Vector2(200, 200));
 
 		// Stage set and boss skill objects (each acts only on its stage or flag).
 		Script<bgManger>("bgManger");

@@ -41,12 +41,12 @@ public static class Program
 				break;
 			case "touch":
 				Input.SetTouch(int.Parse(w[1]), Enum.Parse<TouchPhase>(w[2], true), new Vector2(F(w[3]), F(w[4])));
-				break;
+				return; // given with the next frame, so several fingers can be down together
 			case "key":
 				Input.SetKeyUp(Enum.Parse<KeyCode>(w[1], true));
 				break;
 			case "hit":
-				Host.Hit(Find(w[1]), w[2]);
+				Host.Hit(Find(w[1]), w[2], w.Length > 3 ? F(w[3]) : 0);
 				break;
 			case "wait":
 				Host.Run(F(w[1]));
@@ -79,7 +79,7 @@ public static class Program
 			var fields = m.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public)
 				.Where(f => f.FieldType.IsPrimitive || f.FieldType == typeof(string) || f.FieldType.IsEnum)
 				.Select(f => $"{f.Name}={f.GetValue(m)}");
-			string text = m is SpriteText t ? $" Text=\"{t.Text}\"" : "";
+			string text = m is SpriteText t ? $" Text=\"{t.Text}\"" : m is UIProgressBar b ? $" Value={b.Value}" : "";
 			Console.WriteLine($"  {m.GetType().Name}{text} {string.Join(" ", fields)}");
 		}
 	}

@@ -95,6 +95,23 @@ public class EnemyTests : GameTest
 	}
 
 	[Fact]
+	public void Job24_BlastsBreathsAndExplosionsHurtOnEveryFrameOfTheContact()
+	{
+		Play(3);
+		WaitFor("3_2");
+		float step = 0.01f * GM.DragonDamage / GM.enemyBossHealth;
+		Run("hit 3_2 ExplosionCollider 0.5\nwait 0.6");
+		Assert.Equal(1 - 30 * step, Life("3_2"), 4);
+		Run("hit 3_2 dragon_ice_bolt 0.25\nwait 0.3");
+		Assert.Equal(1 - 45 * step, Life("3_2"), 4);
+		var p = Get<player>("Player");
+		Run("hit Player addshield\nhit Player Enemy_explosion 0.5\nwait 0.6");
+		Assert.Equal(1, p.player_life_gage.Value);
+		Run("tap Player ShieldOff\nhit Player Enemy_explosion 0.5\nwait 0.6");
+		Assert.Equal(1 - 30 * 0.03f * GM.enemyDamage / p.Health, p.player_life_gage.Value, 4);
+	}
+
+	[Fact]
 	public void Job28_KillCountsScoresAndDropsByRoll()
 	{
 		PlayerPrefs.SetFloat("killmonster", 98);
@@ -465,16 +482,12 @@ public class EnemyTests : GameTest
 		Play(1);
 		Transform left = Find("dracomove").transform, front = Find("dracomove_front").transform;
 		Vector3 rider = Find("PlayerMove").transform.position;
-		Collider Wall(string tag) => Host.Asset(() => new GameObject(tag) { tag = tag }).AddComponent<Collider>();
-		var d = Get<draco>("Chicken");
-		d.OnTriggerExit(Wall("dracowallleft"));
-		d.OnTriggerExit(Wall("dracowallup"));
-		d.OnTriggerExit(Wall("dracowallright"));
-		Assert.Equal(new Vector3(rider.x - 1.5f, rider.y + 2, 0), left.position);
-		Assert.Equal(rider.x + 2, front.position.x);
-		Run("hit Chicken dracowallleft\nhit Chicken dracowallup\nhit Chicken dracowallright");
+		Run("hit Chicken dracowallleft 0.5\nhit Chicken dracowallup 0.5\nhit Chicken dracowallright 0.5");
 		Assert.Equal(new Vector3(rider.x, rider.y, 0), left.position);
 		Assert.Equal(rider.x, front.position.x);
+		Run("wait 0.6");
+		Assert.Equal(new Vector3(rider.x - 1.5f, rider.y + 2, 0), left.position);
+		Assert.Equal(rider.x + 2, front.position.x);
 	}
 
 	[Theory]
@@ -728,8 +741,7 @@ public class EnemyTests : GameTest
 		Assert.Contains("jake", log);
 		log.Clear();
 		Run("touch 0 began 500 400\nwait 0.1");
-		Input.SetTouch(0, TouchPhase.Moved, new Vector2(510, 400));
-		Run("touch 1 began 600 400\ntap datamanger Load");
+		Run("touch 0 moved 510 400\ntouch 1 began 600 400\ntap datamanger Load");
 		Assert.Equal(new[] { "1", "2" }, log);
 		PlayerPrefs.SetString("Data", "0,x");
 		Assert.Throws<FormatException>(() => Run("tap datamanger Load"));

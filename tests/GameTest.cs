@@ -33,6 +33,12 @@ public abstract class GameTest : IDisposable
 		foreach (string line in commands.Split('\n')) Program.Command(line);
 	}
 
+	/// <summary>One frame for each group of typed lines (touches given together), as the example runs them.</summary>
+	protected static void Frames(params string[] frames)
+	{
+		foreach (string f in frames) Run(f + "\nwait 0.02");
+	}
+
 	protected static GameObject Find(string name) => GameObject.Find(name);
 
 	protected static T Get<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();

@@ -80,6 +80,7 @@ public class MainMapTests : GameTest
 		Assert.Equal(1, Int("helpopen"));
 		GameObject help = Find("helpPage");
 		Func<string> page = () => help.renderer.material.mainTexture?.name;
+		Assert.Equal("help0", page());
 
 		Run("tap maploading HelpRight");
 		Assert.Equal("help1", page());
@@ -230,7 +231,7 @@ public class MainMapTests : GameTest
 		mapstar s1 = Get<mapstar>("stage01"), s2 = Get<mapstar>("stage02"), s3 = Get<mapstar>("stage03");
 		Assert.Equal(new[] { true, true, true, false, false }, Array.ConvertAll(s1.starobjN, g => g.active));
 		Assert.Equal(new[] { true, false, false, false, false }, Array.ConvertAll(s2.starobjN, g => g.active));
-		Assert.False(s3.starobj.active);
+		Assert.False(s3.starobj.active || Array.Exists(s3.starobjN, g => g.active));
 		Assert.True(s2.starobj.active);
 	}
 
@@ -255,19 +256,19 @@ public class MainMapTests : GameTest
 		Load("02_map");
 		Transform map = Find("mapmove").transform;
 		Assert.Equal(8.75f, map.position.x);
-		Run("touch 0 began 512 384\ntouch 0 moved 612 384");
+		Frames("touch 0 began 512 384", "touch 0 moved 612 384");
 		Assert.Equal(8.75f + 100 * 10 / 768f, map.position.x, 3);
-		Run("touch 0 moved 812 384");
+		Frames("touch 0 moved 812 384");
 		float past = map.position.x;
 		Assert.True(past > 10);
-		Run("touch 0 moved 912 384");
+		Frames("touch 0 moved 912 384");
 		Assert.Equal(past, map.position.x);
-		Run("touch 0 moved 812 384\ntouch 0 moved 712 384");
+		Frames("touch 0 moved 812 384", "touch 0 moved 712 384");
 		Assert.Equal(past - 100 * 10 / 768f, map.position.x, 3);
-		Run("touch 0 moved 712 284\ntouch 0 moved 712 184");
+		Frames("touch 0 moved 712 284", "touch 0 moved 712 184");
 		float low = map.position.y;
 		Assert.True(low < -6);
-		Run("touch 0 moved 712 84");
+		Frames("touch 0 moved 712 84");
 		Assert.Equal(low, map.position.y);
 	}
 
@@ -398,7 +399,7 @@ public class MainMapTests : GameTest
 		Assert.Equal(0, Find("Store_All").transform.position.x);
 		Transform map = Find("mapmove").transform;
 		float x = map.position.x;
-		Run("touch 0 began 512 384\ntouch 0 moved 612 384");
+		Frames("touch 0 began 512 384", "touch 0 moved 612 384");
 		Assert.Equal(x, map.position.x);
 		Run("tap callback_store_map map\nwait 0.3");
 		Assert.Equal(30, Find("Store_All").transform.position.x);

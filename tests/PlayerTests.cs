@@ -26,12 +26,6 @@ public class PlayerTests : GameTest
 		foreach (string tag in tags.Split(' ')) Run("hit Player " + tag);
 	}
 
-	static void Touches(params (int finger, TouchPhase phase, float x, float y)[] touches)
-	{
-		foreach (var t in touches) Input.SetTouch(t.finger, t.phase, new Vector2(t.x, t.y));
-		Host.Step();
-	}
-
 	[Fact]
 	public void Job21_RunLoadsEquippedWeaponDragonAndSummonFromTheSave()
 	{
@@ -90,9 +84,9 @@ public class PlayerTests : GameTest
 		Play();
 		string[] rigs = { "PlayerMove", "PlayerMove_B", "movetest", "PlayerRelativeControl" };
 		Vector3[] from = rigs.Select(At).ToArray();
-		Run("touch 0 began 500 400\ntouch 0 moved 540 420");
+		Frames("touch 0 began 500 400", "touch 0 moved 540 420");
 		Assert.Equal(from[0], At("PlayerMove"));
-		Run("touch 0 moved 580 440");
+		Frames("touch 0 moved 580 440");
 		Vector3[] moved = rigs.Select((r, i) => At(r) - from[i]).ToArray();
 		float unit = 10f / 768; // world units per pixel
 		Assert.Equal(40 * unit * 2 * 40 / 60, moved[0].x, 4);
@@ -109,28 +103,28 @@ public class PlayerTests : GameTest
 	{
 		Play();
 		float x = At("PlayerMove").x, step = 40 * 10f / 768 * 2 * 40 / 60;
-		Touches((0, TouchPhase.Began, 100, 100), (1, TouchPhase.Began, 500, 400));
-		Touches((0, TouchPhase.Stationary, 100, 100), (1, TouchPhase.Moved, 540, 420));
-		Touches((0, TouchPhase.Stationary, 100, 100), (1, TouchPhase.Moved, 580, 440));
+		Frames("touch 0 began 100 100\ntouch 1 began 500 400", "touch 0 stationary 100 100\ntouch 1 moved 540 420",
+			"touch 0 stationary 100 100\ntouch 1 moved 580 440");
 		Assert.Equal(x + step, At("PlayerMove").x, 4);
-		Touches((1, TouchPhase.Moved, 620, 460));
+		Frames("touch 1 moved 620 460");
 		Assert.Equal(x + 2 * step, At("PlayerMove").x, 4);
 	}
 
 	[Fact]
-	public void Job22_JoystickDrivesRelativeControlUntilTheGameEnds()
+	public void Job22_JoystickFollowsATouchOnItsPadUntilTheGameEnds()
 	{
 		Play();
-		var pad = Get<Joystick>("Joystick");
 		Vector3 from = At("PlayerRelativeControl");
-		pad.position = new Vector2(3, 0);
+		Frames("touch 0 began 140 140", "touch 0 moved 290 140");
 		Host.Run(1);
-		Assert.Equal(from.x + 4, At("PlayerRelativeControl").x, 3);
-		Run("tap PlayerRelativeControl OnEndGame");
-		Assert.False(pad.gameObject.active);
+		Assert.Equal(from + new Vector3(4, 0, 0), At("PlayerRelativeControl"));
+		Frames("touch 0 ended 290 140");
 		from = At("PlayerRelativeControl");
-		pad.position = new Vector2(0, 1);
 		Host.Run(1);
+		Assert.Equal(from, At("PlayerRelativeControl"));
+		Run("tap PlayerRelativeControl OnEndGame");
+		Assert.Null(Find("Joystick"));
+		Frames("touch 1 began 140 140", "touch 1 moved 140 240", "touch 1 moved 140 250");
 		Assert.Equal(from, At("PlayerRelativeControl"));
 	}
 
@@ -353,7 +347,9 @@ public class PlayerTests : GameTest
 		Assert.Equal((1, 1), (Plays(p.ItemSound[2]), Plays(p.ItemSound[5])));
 		Hits("enemylaserX2 dropmonster enemylaserfire");
 		Assert.Equal((1f, true, false), (p.player_life_gage.Value, Rider.PlyerHitOff, p.PDebuff[2].active));
-		Run("tap Player ShieldOff");
+		Run("wait 29.9");
+		Assert.True(p.Shield.active);
+		Run("wait 0.2");
 		Find("PlayerMove").transform.position = new Vector3(-9.5f, 0, 0);
 		Hits("enemylaser");
 		Assert.Equal(1 - Hit, p.player_life_gage.Value, 4);

@@ -257,6 +257,7 @@ public class StoreTests : GameTest
 	[InlineData(35, ",Musket,BronzeDragon,FireSpirit", "Chicken", -500)]
 	[InlineData(35, Items + ",FireSpirit", null, -200)]
 	[InlineData(0, Items, null, 290)]
+	[InlineData(661, Items, null, 310)] // a roll of eggDrop itself pays gold
 	public void Job18_EggDrawGivesSummonsOrGold(int seed, string items, string won, int change)
 	{
 		PlayerPrefs.SetString("itemdata", items);

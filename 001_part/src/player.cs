@@ -364,6 +364,7 @@ public class player : MonoBehaviour
 		bombCountT.Text = "" + bombCount;
 		defencescore = player_life_gage.Value * 100;
 		
+		if (Shieldon) shieldgage -= Time.deltaTime;
 		if (shieldgage <= 0 && gameManger.playerCheck == true)
 		{
 			StartCoroutine("ShieldOff");
@@ -1065,8 +1066,8 @@ public class player : MonoBehaviour
 		{
 			((sound_shoot)ItemSound[2].GetComponent(typeof(sound_shoot))).Pangsound_m();
 			Shieldon = true;
-			// Shield.SetActiveRecursively(true) runs only when a player is alive. ShieldOff
-			// triggers from Update once shieldgage is 0 or less.
+			// Shield.SetActiveRecursively(true) runs only when a player is alive. Update lowers
+			// shieldgage with the time and runs ShieldOff once it is 0 or less: 30 seconds.
 			shieldgage = 30;
 			Shield.SetActiveRecursively(true);
 		}

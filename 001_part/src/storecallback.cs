@@ -1714,7 +1714,7 @@ public class storecallback : MonoBehaviour
 			}
 			else
 			{
-				if (this.DropChance_egg > this.eggDrop)
+				if (this.DropChance_egg >= this.eggDrop)
 				{
 					PlayerPrefs.SetInt("bdcoins", this.totalCoin - this.eggPrice + gold);
 					this.eggSprite[0].SetActiveRecursively(true);

@@ -14,6 +14,7 @@ namespace UnityEngine
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		internal static readonly List<Coroutine> routines = new List<Coroutine>();
 		internal static readonly List<(MonoBehaviour owner, string name, float time)> invokes = new List<(MonoBehaviour, string, float)>();
+		static readonly List<(GameObject target, Collider col, float until)> contacts = new List<(GameObject, Collider, float)>();
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		static readonly Dictionary<string, Func<Object>> assetMakers = new Dictionary<string, Func<Object>>();
 		static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
@@ -55,7 +56,7 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			foreach (GameObject g in objects) g.destroyed = true;
-			objects.Clear(); routines.Clear(); invokes.Clear(); assets.Clear(); Errors.Clear();
+			objects.Clear(); routines.Clear(); invokes.Clear(); contacts.Clear(); assets.Clear(); Errors.Clear();
 			pendingLoad = null; quit = false; scene = null; frame = 0;
 			Time.time = Time.deltaTime = 0;
 			Input.Clear();
@@ -138,13 +139,31 @@ namespace UnityEngine
 			foreach (Coroutine c in routines) if (c.owner.gameObject == g) c.done = true;
 		}
 
-		/// <summary>Sends OnTriggerEnter to every script of target, from a collider with that tag.</summary>
-		public static void Hit(GameObject target, string tag, string name = null)
+		/// <summary>Sends OnTriggerEnter to every script of target, from a collider with that tag; with
+		/// seconds, OnTriggerStay on every frame of that time, then OnTriggerExit.</summary>
+		public static void Hit(GameObject target, string tag, float seconds = 0)
 		{
-			var other = Asset(() => new GameObject(name ?? tag) { tag = tag });
+			var other = Asset(() => new GameObject(tag) { tag = tag });
 			Collider col = other.AddComponent<Collider>();
+			Send(target, "OnTriggerEnter", col);
+			if (seconds > 0) contacts.Add((target, col, Time.time + seconds));
+		}
+
+		static void Send(GameObject target, string message, Collider col)
+		{
 			foreach (MonoBehaviour m in target.components.OfType<MonoBehaviour>().ToList())
-				if (m.enabled) Call(m, "OnTriggerEnter", col);
+				if (m.enabled) Call(m, message, col);
+		}
+
+		// A contact ends early when its target is put away.
+		static void Touching()
+		{
+			foreach (var c in contacts.ToList())
+			{
+				if (!c.target._active || c.target.destroyed) contacts.Remove(c);
+				else if (Time.time <= c.until + 1e-5f) Send(c.target, "OnTriggerStay", c.col);
+				else { contacts.Remove(c); Send(c.target, "OnTriggerExit", c.col); }
+			}
 		}
 
 		internal static Coroutine StartRoutine(MonoBehaviour owner, string name, IEnumerator e)
@@ -185,7 +204,7 @@ namespace UnityEngine
 			c.done = true;
 		}
 
-		/// <summary>One frame: Start, Update, Invoke, coroutines, rigidbody motion, a pending scene load.</summary>
+		/// <summary>One frame: Start, Update, lasting contacts, Invoke, coroutines, rigidbody motion, a pending scene load.</summary>
 		public static void Step(float dt = 1f / 60f)
 		{
 			frame++;
@@ -197,6 +216,7 @@ namespace UnityEngine
 				if (!m.started && m.enabled && Alive(m)) { m.started = true; Call(m, "Start"); }
 			foreach (MonoBehaviour m in live)
 				if (m.started && m.enabled && Alive(m)) Call(m, "Update");
+			Touching();
 			foreach (var i in invokes.Where(i => i.time <= Time.time + 1e-5f).ToList())
 			{
 				invokes.Remove(i);
