@@ -29,7 +29,7 @@ public static class Program
 		}
 	}
 
-	/// <summary>Runs one typed command, then frames until a scene it started has loaded and begun.</summary>
+	/// <summary>Runs one typed command, then frames until a scene it started has loaded and begun (a touch waits for the next frame).</summary>
 	public static void Command(string line)
 	{
 		string[] w = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
