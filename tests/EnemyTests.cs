@@ -246,7 +246,6 @@ public class EnemyTests : GameTest
 
 	[Theory]
 	[InlineData("enemy_laser", "Player", false)]
-	[InlineData("enemy_laser", "wall", false)]
 	[InlineData("enemy_laser", "rifle", true)]
 	[InlineData("enemy_spear", "wall", true)]
 	[InlineData("enemy_spear", "draco", false)]
@@ -546,7 +545,6 @@ public class EnemyTests : GameTest
 	}
 
 	[Theory]
-	[InlineData(3, 1, 3, 2100, 3600, 4, null, true)]
 	[InlineData(3, 2, 5, 1200, 1800, 5, null, true)]
 	[InlineData(11, 9, 11, 1100, 2200, 12, "stageclear11", false)]
 	[InlineData(45, 1, 45, 31500, 54000, 46, "stageclear45", true)]

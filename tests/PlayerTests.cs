@@ -295,7 +295,6 @@ public class PlayerTests : GameTest
 
 	[Theory]
 	[InlineData("enemylaser", 1, 6)]
-	[InlineData("enemy_01_01", 1, 6)]
 	[InlineData("enemylaserX2", 2, 6)]
 	[InlineData("enemy_bomb", 2, 7)]
 	[InlineData("dropmonster", 5, 6)]

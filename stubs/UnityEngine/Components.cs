@@ -56,12 +56,10 @@ namespace UnityEngine
 		public void Move(Vector3 motion) => transform.position += motion;
 	}
 
-	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
+	public enum PlayMode { StopAll = 4 }
 
 	public class Animation : Behaviour
 	{
-		public string playing;
-		public bool Play(string clip) { playing = clip; return true; }
 		public bool Play() => true;
 	}
 

@@ -21,7 +21,6 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original) => Cloner.Clone(original, null, null);
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Cloner.Clone(original, position, rotation);
-		public static void Destroy(Object o) => Host.Destroy(o is Component c ? c.gameObject : o as GameObject);
 		public static void DontDestroyOnLoad(Object o) => ((o as Component)?.gameObject ?? (GameObject)o).keep = true;
 		public override string ToString() => name;
 	}
@@ -31,8 +30,6 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component>();
 		internal bool _active = true, keep, asset;
 		public string tag = "Untagged";
-
-		public GameObject() : this("New Game Object") { }
 
 		public GameObject(string name, params Type[] types)
 		{
@@ -44,7 +41,6 @@ namespace UnityEngine
 		}
 
 		public Transform transform => (Transform)components[0];
-		public GameObject gameObject => this;
 
 		// Unity 3's own flag: children keep theirs (SetActiveRecursively sets them all).
 		public bool active
@@ -115,11 +111,8 @@ namespace UnityEngine
 		public GameObject gameObject { get; internal set; }
 		public Transform transform => gameObject.transform;
 		public override string name { get => gameObject.name; set => gameObject.name = value; }
-		public string tag { get => gameObject.tag; set => gameObject.tag = value; }
 		public Renderer renderer => gameObject.renderer;
-		public Collider collider => gameObject.collider;
 		public Rigidbody rigidbody => gameObject.rigidbody;
-		public Animation animation => gameObject.animation;
 		public Component GetComponent(Type type) => gameObject.GetComponent(type);
 		public Component GetComponent(string type) => gameObject.GetComponent(type);
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
@@ -191,7 +184,7 @@ namespace UnityEngine
 			{
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (f.IsNotSerialized || !(f.IsPublic || f.IsDefined(typeof(SerializeField)))) continue;
+					if (f.IsNotSerialized || !f.IsPublic) continue;
 					f.SetValue(m, f.GetValue(this));
 				}
 			}
@@ -199,14 +192,10 @@ namespace UnityEngine
 		}
 	}
 
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class SerializeField : Attribute { }
-
 	public class Transform : Component, IEnumerable
 	{
 		public Vector3 localPosition;
 		public Quaternion localRotation = Quaternion.identity;
-		public Vector3 localScale = Vector3.one;
 		Transform _parent;
 		internal List<Transform> children = new List<Transform>();
 

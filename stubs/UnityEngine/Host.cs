@@ -60,6 +60,7 @@ namespace UnityEngine
 			pendingLoad = null; quit = false; scene = null; frame = 0;
 			Time.time = Time.deltaTime = 0;
 			Input.Clear();
+			Input.last.Clear();
 		}
 
 		/// <summary>Unloads the scene (but DontDestroyOnLoad objects) and builds the named one.</summary>
@@ -252,7 +253,7 @@ namespace UnityEngine
 		public static float deltaTime { get; internal set; }
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Stationary, Ended }
 
 	public struct Touch
 	{
@@ -262,14 +263,14 @@ namespace UnityEngine
 		public TouchPhase phase;
 	}
 
-	public enum KeyCode { None = 0, Escape = 27, Space = 32 }
+	public enum KeyCode { None = 0, Escape = 27 }
 
 	/// <summary>Input for the next frame only: the host sets it, the frame clears it.</summary>
 	public static class Input
 	{
 		static readonly List<Touch> next = new List<Touch>();
 		static readonly HashSet<KeyCode> keysUp = new HashSet<KeyCode>();
-		static readonly Dictionary<int, Vector2> last = new Dictionary<int, Vector2>();
+		internal static readonly Dictionary<int, Vector2> last = new Dictionary<int, Vector2>();
 
 		public static Touch[] touches => next.ToArray();
 		public static int touchCount => next.Count;

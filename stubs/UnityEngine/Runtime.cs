@@ -9,7 +9,6 @@ namespace Boo.Lang.Runtime
 	{
 		// UnityScript's "+" with a string on one side: the other side's text is appended.
 		public static string op_Addition(string a, object b) => a + Text(b);
-		public static string op_Addition(object a, string b) => Text(a) + b;
 		public static string op_Addition(string a, string b) => a + b;
 
 		static string Text(object o) => o is float f ? f.ToString(System.Globalization.CultureInfo.InvariantCulture) : Convert.ToString(o, System.Globalization.CultureInfo.InvariantCulture);

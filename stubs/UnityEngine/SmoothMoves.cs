@@ -1,6 +1,7 @@
 // Stand-in for SmoothMoves (a 2D bone-animation package): BoneAnimation records the clip it is
-// told to play and the material and texture swaps; TextureFunctionMonoBehaviour carries the
-// texture search-replace list that the game's scripts hand to ReplaceBoneTexture.
+// told to play and the bone textures (a material swap is taken, nothing is drawn);
+// TextureFunctionMonoBehaviour carries the texture search-replace list that the game's scripts
+// hand to ReplaceBoneTexture.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -14,7 +15,6 @@ namespace SmoothMoves
 
 	public class TextureSearchReplace
 	{
-		public string searchTextureGUID;
 		public Texture replaceTexture;
 	}
 
@@ -23,7 +23,6 @@ namespace SmoothMoves
 		readonly Dictionary<string, AnimationClipState> clips = new Dictionary<string, AnimationClipState>();
 		public string clip;
 		public bool playing;
-		public readonly List<(Material from, Material to)> swaps = new List<(Material, Material)>();
 		public readonly Dictionary<string, TextureSearchReplace> boneTextures = new Dictionary<string, TextureSearchReplace>();
 
 		public AnimationClipState this[string name]
@@ -39,9 +38,8 @@ namespace SmoothMoves
 		public void Play(string name, PlayMode mode) => Play(name);
 		public void CrossFade(string name) => Play(name);
 		public bool IsPlaying(string name) => playing && clip == name;
-		public void Stop() => playing = false;
 		public void Stop(string name) { if (clip == name) playing = false; }
-		public void SwapMaterial(Material from, Material to) => swaps.Add((from, to));
+		public void SwapMaterial(Material from, Material to) { }
 		public void ReplaceBoneTexture(string boneName, TextureSearchReplace replace) => boneTextures[boneName] = replace;
 	}
 
