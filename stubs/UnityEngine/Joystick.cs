@@ -14,10 +14,11 @@ public class Joystick : MonoBehaviour
 		foreach (Touch t in Input.touches)
 		{
 			float x = (t.position.x - padCorner.x) / padSize.x * 2 - 1, y = (t.position.y - padCorner.y) / padSize.y * 2 - 1;
-			if (finger < 0 && t.phase == TouchPhase.Began && Mathf.Clamp(x, -1, 1) == x && Mathf.Clamp(y, -1, 1) == y) finger = t.fingerId;
+			var kept = new Vector2(Mathf.Clamp(x, -1, 1), Mathf.Clamp(y, -1, 1));
+			if (finger < 0 && t.phase == TouchPhase.Began && kept.x == x && kept.y == y) finger = t.fingerId;
 			if (t.fingerId != finger) continue;
 			if (t.phase == TouchPhase.Ended) Release();
-			else position = new Vector2(Mathf.Clamp(x, -1, 1), Mathf.Clamp(y, -1, 1));
+			else position = kept;
 		}
 	}
 
