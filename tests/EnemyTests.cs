@@ -95,6 +95,27 @@ public class EnemyTests : GameTest
 	}
 
 	[Fact]
+	public void Job28_PoisonAgainLastsTwoSecondsFromTheNewHit()
+	{
+		PlayerPrefs.SetString("Musket", "5,6,0,0,5,1,1,40000");
+		Play(3);
+		WaitFor("3_1");
+		Run("hit 3_1 rifle\nwait 1.5\nhit 3_1 rifle\nwait 1");
+		float life = Life("3_1");
+		Run("wait 0.4");
+		Assert.Equal(life - 0.4f * 6 / 60, Life("3_1"), 2);
+	}
+
+	[Fact]
+	public void Job28_Stage18MissileWithoutBonesStillFires()
+	{
+		Play(18);
+		WaitFor("18_2");
+		Enemy("18_2").moveObj.transform.FindChild("targetWeapon").GetComponent<targeting>().aniclipattack = null;
+		Until(() => GM.enemySpawn_W.Any(o => o.name == "enemy_Rocket(Clone)" && o.active), 10);
+	}
+
+	[Fact]
 	public void Job24_BlastsBreathsAndExplosionsHurtOnEveryFrameOfTheContact()
 	{
 		Play(3);
@@ -343,6 +364,10 @@ public class EnemyTests : GameTest
 		Assert.True(gameManger.Blizzard);
 		Host.Step();
 		Assert.NotEqual(x, storm.position.x);
+		Run("wait 3");
+		Hits("21_2", "rifle", 3);
+		Run("wait 5");
+		Assert.True(gameManger.Blizzard);
 		Hits("21_1", "rifle", 2);
 		Assert.Equal(EImmune.none, Enemy("21_2").EImmuneType);
 	}
@@ -413,8 +438,8 @@ public class EnemyTests : GameTest
 		Assert.True(gameManger.Bossskill43);
 		Run("wait 6.1");
 		Assert.False(gameManger.Bossskill43);
-		Run("wait 6.1");
 		Hits("43_3", "rifle", 2);
+		Run("wait 1");
 		Assert.True(gameManger.Bossskill43);
 		Transform target = Find("bossskill_43").transform;
 		Assert.Equal(new Vector3(9.45f, Find("Player").transform.position.y, 0), target.position);

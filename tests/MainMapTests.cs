@@ -321,6 +321,16 @@ public class MainMapTests : GameTest
 	}
 
 	[Fact]
+	public void Job8_AnotherChoiceDropsTheUnitWaveFlag()
+	{
+		Load("02_map");
+		Run("tap mapmove stage06");
+		Assert.True(mapmove.BossUnitCheck);
+		Run("tap mapmove stage03");
+		Assert.False(mapmove.BossUnitCheck);
+	}
+
+	[Fact]
 	public void Job8_NoStageChosenOnlyPlaysSound()
 	{
 		Load("02_map");

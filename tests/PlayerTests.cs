@@ -117,7 +117,7 @@ public class PlayerTests : GameTest
 		Vector3 from = At("PlayerRelativeControl");
 		Frames("touch 0 began 140 140", "touch 0 moved 290 140");
 		Host.Run(1);
-		Assert.Equal(from + new Vector3(4, 0, 0), At("PlayerRelativeControl"));
+		Assert.Equal(from + new Vector3(2, 0, 0), At("PlayerRelativeControl"));
 		Frames("touch 0 ended 290 140");
 		from = At("PlayerRelativeControl");
 		Host.Run(1);
@@ -365,6 +365,7 @@ public class PlayerTests : GameTest
 		Assert.True(p.playerWarning.active);
 		Host.Run(6);
 		Assert.False(p.playerWarning.active);
+		Assert.Equal(1, Plays(p.ItemSound[11]));
 		Host.Run(5);
 		Hits("addpotion enemylaserX2");
 		Assert.True(p.playerWarning.active);

@@ -47,11 +47,10 @@ public class PlayerRelativeControl : MonoBehaviour
 		
 		// Multiple the normalized direction by the speed.
 		
-		RelVelocity *= XSpeed;
+		RelVelocity.x *= XSpeed;
 		
-		// Both speeds scale every axis, so the effective speed is their product, e.g. 2 × 2 = 4
-		// units per second.
-		RelVelocity *= YSpeed;		
+		// Each speed scales its own axis, e.g. 2 units per second on each.
+		RelVelocity.y *= YSpeed;		
 		
 		// Add the current velocity and apply deltaTime.
 		

@@ -200,7 +200,7 @@ public class enemy_01_01 : MonoBehaviour
 				PlayerPrefs.SetInt("killmonster1000", 1);
 			
 			functionCall.monsterCount += 1;	
-			if(healthType != enemyHealth.enemybossHealth)
+			if(healthType != enemyHealth.enemybossHealth && healthType != enemyHealth.dropBoxmonster)
 			{
 				// Score scales with the stage. For example, a normal enemy on stage 12 gives 120
 				// and a boss gives 12000.
@@ -329,8 +329,8 @@ public class enemy_01_01 : MonoBehaviour
 				enemy_life_gage.Value -= (functionCall.WeaponAttriDamage / functionCall.enemyHealth1_2) * Time.deltaTime;
 				enemyDieCheck();
 				// A new timer starts every frame while infected. The first one to finish clears
-				// the flag, so poison or dark lasts about 2 seconds from its first tick unless it
-				// is reapplied.
+				// the flag, so poison or dark lasts about 2 seconds from its first tick; a new hit
+				// stops the earlier timers, so it lasts 2 seconds from that hit.
 				StartCoroutine("InfectionDel");
 			}
 			else if(healthType == enemyHealth.enemyHealth3)
@@ -481,6 +481,7 @@ public class enemy_01_01 : MonoBehaviour
 			StopCoroutine("posionDel");
 			EDebuff[0].SetActiveRecursively(true);
 			StartCoroutine("posionDel");
+			StopCoroutine("DInfectionDel");
 			Dinfection = 1;
 		}
 		else if(functionCall.dWeaponAttribute == 2 && EImmuneType != EImmune.frostImmune)
@@ -496,6 +497,7 @@ public class enemy_01_01 : MonoBehaviour
 			StopCoroutine("darkDel");
 			EDebuff[3].SetActiveRecursively(true);
 			StartCoroutine("darkDel");
+			StopCoroutine("DInfectionDel");
 			Dinfection = 1;
 		}
 	}
@@ -512,6 +514,7 @@ public class enemy_01_01 : MonoBehaviour
 			StopCoroutine("posionDel");
 			EDebuff[0].SetActiveRecursively(true);
 			StartCoroutine("posionDel");
+			StopCoroutine("InfectionDel");
 			infection = 1;
 		}
 		else if(functionCall.WeaponAttribute == 2 && EImmuneType != EImmune.frostImmune)
@@ -520,9 +523,9 @@ public class enemy_01_01 : MonoBehaviour
 			EDebuff[1].SetActiveRecursively(true);
 			StartCoroutine("iceDel");
 			StartCoroutine("frostAttribute",  enemyHealth);
-			// The slow is 3% per weapon grade; grade 5 cuts current speed by 15%. Repeated hits
-			// compound, and the speed is clamped at 0.
-			m.movespeed = m.movespeed - (m.movespeed * (functionCall.WeaponGrade * 0.03f));
+			// The slow is 3% per weapon grade; grade 5 cuts the saved speed, the one the stun
+			// resumes at, by 15%. Repeated hits compound, and the speed is clamped at 0.
+			m.movespeed = m.moveslowsave - (m.moveslowsave * (functionCall.WeaponGrade * 0.03f));
 			if(m.movespeed < 0)
 				m.movespeed = 0;
 			// moveslowsave keeps the slowed speed so that flyStun resumes at it after a hit stun.
@@ -539,6 +542,7 @@ public class enemy_01_01 : MonoBehaviour
 			StopCoroutine("darkDel");
 			EDebuff[3].SetActiveRecursively(true);
 			StartCoroutine("darkDel");
+			StopCoroutine("InfectionDel");
 			infection = 1;
 		}
 	}

@@ -211,6 +211,8 @@ public class mapmove : MonoBehaviour {
 
 	// 스테이지 정보 셋팅하기
 	public void StagePanel( int number ) {
+		// A new choice clears the unit flag; stages 6 and 15 raise it again after this.
+		BossUnitCheck = false;
 		// The select marker goes onto the chosen stage's button. number is 1-based, so it has to
 		// run from 1 to mapButton.Length.
 		float selectpos = mapButton[number - 1].transform.position.x;
@@ -232,8 +234,8 @@ public class mapmove : MonoBehaviour {
 	}
 	public void stage01(){
 		// Each stageNN handler only sets the shared statics the next scene reads. None of them
-		// sets every static. BossUnitCheck is set true by stages 6 and 15, false only by 18, 21
-		// and 39 and by Start, so choosing 6 and then 3 leaves it true.
+		// sets every static. BossUnitCheck is cleared by StagePanel and set true by stages 6
+		// and 15, so choosing 6 and then 3 leaves it false.
 		stageNumber = 1;
 		stageLevel = 1;
 		itemLevel = 2;
@@ -299,11 +301,11 @@ public class mapmove : MonoBehaviour {
 		itemLevel = 2;
 		BossSpawnTime = 0;
 		timeattack = false;
-		BossUnitCheck = true;
 		MonsterLength = 11;
 		MonsterNumber = "6_1,6_1,6_1,6_1,6_1,6_1,6_1,6_1,6_1,6_1,6_2";
 		stageText.Text = "Stage 6 [Boss]";
 		StagePanel(6);
+		BossUnitCheck = true;
 	}
 	public void stage07(){
 		stageNumber = 2;
@@ -399,11 +401,11 @@ public class mapmove : MonoBehaviour {
 		itemLevel = 5;
 		BossSpawnTime = 0;
 		timeattack = false;
-		BossUnitCheck = true;
 		MonsterLength = 11;
 		MonsterNumber = "15_1,15_1,15_1,15_1,15_1,15_1,15_1,15_1,15_1,15_1,15_2";
 		stageText.Text = "Stage 15 [Boss]";
 		StagePanel(15);
+		BossUnitCheck = true;
 	}
 	public void stage16(){
 		stageNumber = 3;

@@ -307,7 +307,7 @@ public class player : MonoBehaviour
 			PowerUPfx = true;
 		}
 		// The flag is re-armed only when life rises above 0.2. Each drop below 0.2 therefore shows
-		// the warning once, because PlayerWarningDel clears the flag.
+		// the warning once, because starting it clears the flag.
 		if (player_life_gage.Value <= 0.2f)
 			{
 				
@@ -317,6 +317,7 @@ public class player : MonoBehaviour
 		{
 			playerWarning.SetActiveRecursively(true);
 			StartCoroutine("PlayerWarningDel");
+			playWarningFlag = false;
 			
 		}
 		// Death threshold. The equipped draco is moved to "delitem" and unequipped before coins

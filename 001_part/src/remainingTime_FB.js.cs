@@ -108,8 +108,8 @@ public class remainingTime_F : MonoBehaviour{
 		}
 		else if(collTime >60 ){
 			// With collTime_H 3 and collTime 125, hours shown are 3 - 2 - 1 = 0 and minutes 60 - 5
-			// = 55.
-			Timer_h = collTime_H -(collTime /60) - 1 ;	
+			// = 55; collTime 120 shows 3 - 1 - 1 = 1 hour and 0 minutes.
+			Timer_h = collTime_H -((collTime - 1) /60) - 1 ;	
 		}
 			
 		// Exact hour multiples show 0 minutes, with the hour left as computed above.

@@ -110,7 +110,7 @@ public class remainingTime_T : MonoBehaviour{
 		}
 		else if(collTime >60 ){
 			// Example: collTime_H 2, collTime 90 shows 0 hours and 30 minutes.
-			Timer_h = collTime_H -(collTime /60) - 1 ;	
+			Timer_h = collTime_H -((collTime - 1) /60) - 1 ;	
 		}
 			
 		if( collTime ==0 || collTime %60 == 0){

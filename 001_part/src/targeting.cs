@@ -518,17 +518,17 @@ public class targeting : MonoBehaviour
                         if (!(transform.position.y >= 6))
                             if (!(transform.position.y <= -6))
                             {
-                                // Unlike Attack, there is no null check on aniclipattack here.
-                                // While a special clip plays, the shot is skipped, but the
-                                // interval is already used up.
-                                if (aniclipattack.IsPlaying("special"))
+                                // As in Attack, a weapon without aniclipattack skips the clip
+                                // checks. While a special clip plays, the shot is skipped, but
+                                // the interval is already used up.
+                                if (aniclipattack != null && aniclipattack.IsPlaying("special"))
                                 {
                                     StopCoroutine("idel");
                                     StopCoroutine("idelBoss");
                                     aniclipattack.Stop("attack");
                                     yield break;
                                 }
-                                else if (aniclipattack.IsPlaying("special_1"))
+                                else if (aniclipattack != null && aniclipattack.IsPlaying("special_1"))
                                 {
                                     StopCoroutine("idel");
                                     StopCoroutine("idelBoss");

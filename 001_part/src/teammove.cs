@@ -263,8 +263,9 @@ public class teammove : MonoBehaviour
                 targeting.AttackType = AttackT.special;
                 targeting.Attack();
                 BlizzardCall = -1;
-                // Blizzardoff clears the flag 7 s after the cast. BlizzardAnioff returns the
-                // weapon to AttackT.none once the special clip has played.
+                // Blizzardoff clears the flag 7 s after the cast; a later cast stops the earlier
+                // timer first. BlizzardAnioff returns the weapon to AttackT.none once the special
+                // clip has played.
                 StartCoroutine("Blizzardoff");
                 StartCoroutine("BlizzardAnioff");
             }
@@ -274,6 +275,7 @@ public class teammove : MonoBehaviour
                 targeting.AttackType = AttackT.special;
                 targeting.Attack();
                 BlizzardCall = -2;
+                StopCoroutine("Blizzardoff");
                 StartCoroutine("Blizzardoff");
                 StartCoroutine("BlizzardAnioff");
             }
@@ -283,6 +285,7 @@ public class teammove : MonoBehaviour
                 targeting.AttackType = AttackT.special;
                 targeting.Attack();
                 BlizzardCall = -3;
+                StopCoroutine("Blizzardoff");
                 StartCoroutine("Blizzardoff");
                 StartCoroutine("BlizzardAnioff");
             }
@@ -292,6 +295,7 @@ public class teammove : MonoBehaviour
                 targeting.AttackType = AttackT.special;
                 targeting.Attack();
                 BlizzardCall = -4;
+                StopCoroutine("Blizzardoff");
                 StartCoroutine("Blizzardoff");
                 StartCoroutine("BlizzardAnioff");
             }
@@ -301,6 +305,7 @@ public class teammove : MonoBehaviour
                 targeting.AttackType = AttackT.special;
                 targeting.Attack();
                 BlizzardCall = -5;
+                StopCoroutine("Blizzardoff");
                 StartCoroutine("Blizzardoff");
                 StartCoroutine("BlizzardAnioff");
             }
@@ -454,7 +459,8 @@ public class teammove : MonoBehaviour
         if (gameManger.Bossskill43 == check)
         {
             // unitcall is the same counter that bossUnitSpawn uses. It only steps if the flag is
-            // still raised after 6 s, and clearing the flag lets the next band fire.
+            // still raised after 6 s, and clearing the flag lets the next band fire. The band's
+            // later off-timers are stopped, so the next band gets its own full 6 s.
             switch (unitcall)
             {
                 case 0:
@@ -478,6 +484,7 @@ public class teammove : MonoBehaviour
                     gameManger.Bossskill43 = false;
                     break;
             }
+            StopCoroutine("BossSkill43Off");
         }
     }
 
