@@ -116,6 +116,19 @@ public class EnemyTests : GameTest
 	}
 
 	[Fact]
+	public void Job28_FollowUnitsHoldStillOnceThePlayerFalls()
+	{
+		Play(36);
+		WaitFor("36_2");
+		Hits("36_2", "rifle", 5);
+		WaitFor("36_1");
+		Run("hit Player adddead");
+		Vector3 at = Find("36_1").transform.position;
+		Run("wait 0.5");
+		Assert.Equal(at, Find("36_1").transform.position);
+	}
+
+	[Fact]
 	public void Job24_BlastsBreathsAndExplosionsHurtOnEveryFrameOfTheContact()
 	{
 		Play(3);

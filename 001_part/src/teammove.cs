@@ -893,13 +893,13 @@ public class teammove : MonoBehaviour
                 transform.Translate(new Vector3(playtarget.transform.position.x - transform.position.x, playtarget.transform.position.y - transform.position.y, 0) * Time.deltaTime * movespeed);
 
             // rotatebreak records the facing, so the child flips 180° only when the player crosses
-            // to the other side.
-            if (playtarget.transform.position.x < transform.position.x && rotatebreak == false)
+            // to the other side, and only while the player is alive.
+            if (gameManger.playerCheck == check && playtarget.transform.position.x < transform.position.x && rotatebreak == false)
             {
                 rotatebreak = true;
                 child.Rotate(0, 180, 0);
             }
-            else if (playtarget.transform.position.x > transform.position.x && rotatebreak == check)
+            else if (gameManger.playerCheck == check && playtarget.transform.position.x > transform.position.x && rotatebreak == check)
             {
                 rotatebreak = false;
                 child.Rotate(0, 180, 0);
