@@ -23,7 +23,6 @@ public class SmoothFollow2DTemp : MonoBehaviour
 	public void Update ()
 	
     {
-		bool go=true;
 
 		GameObject target = GameObject.FindWithTag ("smoothTarget");
 
@@ -33,19 +32,19 @@ public class SmoothFollow2DTemp : MonoBehaviour
 
 		if (gm.myTimer > mapmove.BossSpawnTime+3)
 			{
-				if (gameManger.BossCheck == go) {	
+				if (gameManger.BossCheck == true) {	
 					float posX = Mathf.SmoothDamp (thisTransform.position.x, target.transform.position.x, ref velocity.x, _smoothTime);
 
 
-					Vector3 temp = thisTransform.position;
+					Vector3 movedOnX = thisTransform.position;
 
-					temp.x = posX;
+					movedOnX.x = posX;
 
-					thisTransform.position = temp;
+					thisTransform.position = movedOnX;
 					float posY = Mathf.SmoothDamp (thisTransform.position.y, target.transform.position.y, ref velocity.y, _smoothTime);
-					Vector3 temp2 = thisTransform.position;
-					temp2.y = posY;
-					thisTransform.position = temp2;
+					Vector3 movedOnY = thisTransform.position;
+					movedOnY.y = posY;
+					thisTransform.position = movedOnY;
 				}
 				else if(gameManger.BossCheck==false){
 					// Deactivating stops Update, so the death effect is requested only once.

@@ -116,8 +116,7 @@ public class StaminaCallback : MonoBehaviour
 	/// </summary>
 	public virtual void TimeAttack()
 	{
-		bool check = true;
-		int substitutional = collTime % 60;
+		int secondsIntoMinute = collTime % 60;
 
 		if (stamina < 5)
 		{
@@ -160,12 +159,12 @@ public class StaminaCallback : MonoBehaviour
 		else if (collTime > 60)
 		{
 			// For example, with collTime = 130 the remainder is 10, so 59 - 10 = 49 seconds.
-			Timer_s = 59 - substitutional;
+			Timer_s = 59 - secondsIntoMinute;
 		}
 
 
 		// The leading zero for seconds is shown only while the countdown objects are active.
-		if (Timer_s < 10 && staminaTime_G[0].active == check)
+		if (Timer_s < 10 && staminaTime_G[0].active)
 		{
 			staminaTime_G[1].SetActiveRecursively(true); // Second - Zero
 			staminaTime_G[5].SetActiveRecursively(true);
@@ -176,7 +175,7 @@ public class StaminaCallback : MonoBehaviour
 			staminaTime_G[5].SetActiveRecursively(false);
 		}
 
-		if (Timer_m < 10 && staminaTime_G[0].active == check)
+		if (Timer_m < 10 && staminaTime_G[0].active)
 		{
 			staminaTime_G[2].SetActiveRecursively(true);  //Minute - Zero
 			staminaTime_G[6].SetActiveRecursively(true);

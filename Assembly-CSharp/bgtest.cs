@@ -24,12 +24,9 @@ public class bgtest : MonoBehaviour
 		// make an endless strip.
 		if (transform.position.x <= -26)
 		{
-			float par;
-			Vector3 par_0001;
-			par = objcheck.transform.position.x + 26;
-			par_0001 = transform.position;
-			par_0001.x = par;
-			transform.position = par_0001;
+			Vector3 position = transform.position;
+			position.x = objcheck.transform.position.x + 26;
+			transform.position = position;
 		}
 
 		if (Preftype == preftype.middle)

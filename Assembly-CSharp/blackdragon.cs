@@ -14,7 +14,6 @@ public class blackdragon : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool check = true;
 
 		// Both flags always change together, so they act as one direction flag.
 		if (_TopDownC == false && _TopDownCC == false)
@@ -29,7 +28,7 @@ public class blackdragon : MonoBehaviour
 				_TopDownCC = true;
 			}
 		}
-		else if (_TopDownC == check && _TopDownCC == check)
+		else if (_TopDownC == true && _TopDownCC == true)
 		{
 			transform.Translate(new Vector3(0, 20, 0) * Time.deltaTime);
 

@@ -14,11 +14,10 @@ public class blizzard : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool check = true;
 
 		// Moves only while the manager's Blizzard flag is set. If the flag is cleared, it stops
 		// where it is.
-		if (gameManger.Blizzard == check)
+		if (gameManger.Blizzard == true)
 		{
 			if (_TopDownC == false && _TopDownCC == false)
 			{
@@ -31,7 +30,7 @@ public class blizzard : MonoBehaviour
 					_TopDownCC = true;
 				}
 			}
-			else if (_TopDownC == check && _TopDownCC == check)
+			else if (_TopDownC == true && _TopDownCC == true)
 			{
 				transform.Translate(new Vector3(-20, 0, 0) * Time.deltaTime);
 

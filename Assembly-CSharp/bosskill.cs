@@ -136,12 +136,11 @@ public class bosskill : MonoBehaviour
 
 	public virtual void boxopen()
 	{
-		bool check = true;
 		counter c = (counter)GameObject.Find("gameManger").GetComponent(typeof(counter));
 		gameManger gm = (gameManger)GameObject.Find("gameManger").GetComponent(typeof(gameManger));
 
 		// boxpress guards against double collection: it is cleared before the coins are added.
-		if (gm.boxpress == check)
+		if (gm.boxpress)
 		{
 			gm.boxpress = false;
 			bosskillCoin_G.SetActiveRecursively(true);

@@ -11,11 +11,10 @@ public class bossskill_36_01 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool check = true;
 		// Only on stage 36, while the player is alive, follows the player's x at a fixed height.
 		GameObject target = GameObject.Find("Player");
 
-		if (mapmove.stageLevel == 36 && gameManger.playerCheck == check)
+		if (mapmove.stageLevel == 36 && gameManger.playerCheck == true)
 		{
 			transform.position = new Vector3(target.transform.position.x, 5.12F, 0);
 		}

@@ -14,11 +14,10 @@ public class bossskill_43 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool check = true;
 		GameObject target = GameObject.Find("Player");
 
 		// Only on stage 43, stays at a fixed x on the right and follows the player's height.
-		if (mapmove.stageLevel == 43 && gameManger.playerCheck == check)
+		if (mapmove.stageLevel == 43 && gameManger.playerCheck == true)
 		{
 			transform.position = new Vector3(9.45f, target.transform.position.y, 0);
 		}

@@ -10,7 +10,7 @@ public class bossskill_45 : MonoBehaviour
 	public GameObject[] bomb;
 	public GameObject[] bombCollider;
 	public GameObject[] bombSpell;
-	private int number;
+	private int bombOrder;
 	private bool bomboff;
 
 	public bossskill_45()
@@ -27,20 +27,18 @@ public class bossskill_45 : MonoBehaviour
 
 	public virtual void BombNumber()
 	{
-		bool check = true;
 
-		if (gameManger.Bossskill45 == check)
+		if (gameManger.Bossskill45 == true)
 		{
 			// The integer overload gives 0 to 3, choosing one of four bomb orders.
-			number = UnityEngine.Random.Range(0, 4);
+			bombOrder = UnityEngine.Random.Range(0, 4);
 		}
 	}
 
 	public virtual IEnumerator BombOn()
 	{
-		bool check = true;
 
-		if (gameManger.Bossskill45 == check)
+		if (gameManger.Bossskill45 == true)
 		{
 			// The flag is cleared before the pattern runs, so each trigger from the manager fires
 			// at most one pattern.
@@ -49,7 +47,7 @@ public class bossskill_45 : MonoBehaviour
 			// Every pattern shows three bombs one second apart. Each bomb's spell and collider
 			// then go live one second apart in the same order, and each bomb is removed as the
 			// next one goes live. The whole pattern takes about 7 seconds.
-			if (number == 0 && bomboff == false)
+			if (bombOrder == 0 && bomboff == false)
 			{
 				bomboff = true;
 				yield return new WaitForSeconds(1f);
@@ -92,7 +90,7 @@ public class bossskill_45 : MonoBehaviour
 				// overlapping.
 				bomboff = false;
 			}
-			else if (number == 1 && bomboff == false)
+			else if (bombOrder == 1 && bomboff == false)
 			{
 				// Order 1, 2, 0.
 				bomboff = true;
@@ -133,7 +131,7 @@ public class bossskill_45 : MonoBehaviour
 				bombCollider[0].SetActiveRecursively(false);
 				bomboff = false;
 			}
-			else if (number == 2 && bomboff == false)
+			else if (bombOrder == 2 && bomboff == false)
 			{
 				// Order 2, 0, 1.
 				bomboff = true;
@@ -174,7 +172,7 @@ public class bossskill_45 : MonoBehaviour
 				bombCollider[1].SetActiveRecursively(false);
 				bomboff = false;
 			}
-			else if (number == 3 && bomboff == false)
+			else if (bombOrder == 3 && bomboff == false)
 			{
 				// Order 1, 0, 2.
 				bomboff = true;

@@ -28,13 +28,11 @@ public class danger : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool check = true;
-
 		if (fadeCheck == false)
 		{
 			StartCoroutine("fadein");
 		}
-		else if (fadeCheck == check)
+		else if (fadeCheck)
 		{
 			StartCoroutine("fadeout");
 		}
@@ -46,12 +44,9 @@ public class danger : MonoBehaviour
 		// of 0.2, and keeps it clamped between 0 and 1.
 		alpha += -1 * fadeSpeed * Time.deltaTime * 5;
 		alpha = Mathf.Clamp01(alpha);
-		float par = alpha;
-		Color par_0001;
-		Color par_0002 = par_0001 = renderer.material.color;
-		float par_0003;
-		par_0002.a = par_0003 = par;
-		renderer.material.color = par_0002;
+		Color color = renderer.material.color;
+		color.a = alpha;
+		renderer.material.color = color;
 
 		yield return new WaitForSeconds(0.4f);
 		fadeCheck = false;
@@ -61,13 +56,10 @@ public class danger : MonoBehaviour
 	{
 		alpha += 1 * fadeSpeed * Time.deltaTime * 5;
 		alpha = Mathf.Clamp01(alpha);
-		float par = alpha;
 
-		Color par_0001;
-		Color par_0002 = par_0001 = renderer.material.color;
-		float par_0003;
-		par_0002.a = par_0003 = par;
-		renderer.material.color = par_0002;
+		Color color = renderer.material.color;
+		color.a = alpha;
+		renderer.material.color = color;
 
 		yield return new WaitForSeconds(0.4f);
 		fadeCheck = true;

@@ -50,11 +50,11 @@ public class draco : MonoBehaviour
         // and breaks the moves below.
         GameObject dracoWallLeft = GameObject.Find("dracomove");
         GameObject dracoWallRight = GameObject.Find("dracomove_front");
-        GameObject playerPosition = GameObject.Find("PlayerMove");
+        GameObject playerMove = GameObject.Find("PlayerMove");
 
         if (col.CompareTag("dracowallleft"))
         {
-            float playerXPosition = playerPosition.transform.position.x;
+            float playerXPosition = playerMove.transform.position.x;
             Vector3 dracoPosition = dracoWallLeft.transform.position;
             dracoPosition.x = playerXPosition;
             dracoWallLeft.transform.position = dracoPosition;
@@ -62,14 +62,14 @@ public class draco : MonoBehaviour
         // The "dracowallup" tag moves the dracomove object on y, not dracomove_front.
         if (col.CompareTag("dracowallup"))
         {
-            float playerXPosition = playerPosition.transform.position.y;
+            float playerYPosition = playerMove.transform.position.y;
             Vector3 dracoPosition = dracoWallLeft.transform.position;
-            dracoPosition.y = playerXPosition;
+            dracoPosition.y = playerYPosition;
             dracoWallLeft.transform.position = dracoPosition;
         }
         if (col.CompareTag("dracowallright"))
         {
-            float playerXPosition = playerPosition.transform.position.x;
+            float playerXPosition = playerMove.transform.position.x;
             Vector3 dracoPosition = dracoWallRight.transform.position;
             dracoPosition.x = playerXPosition;
             dracoWallRight.transform.position = dracoPosition;
@@ -96,9 +96,9 @@ public class draco : MonoBehaviour
 
         if (col.CompareTag("dracowallup"))
         {
-            float playerXPosition = dracoPlayer.transform.position.y + 2f;
+            float playerYPosition = dracoPlayer.transform.position.y + 2f;
             Vector3 dracoPosition = dracoWallLeft.transform.position;
-            dracoPosition.y = playerXPosition;
+            dracoPosition.y = playerYPosition;
             dracoWallLeft.transform.position = dracoPosition;
         }
 

@@ -97,7 +97,6 @@ public class draco_01_01_W : MonoBehaviour
     {
         // The sound object is fixed at index 4 of monsterSound, so that array needs at least five
         // entries.
-        sound_shoot functionCall1 = (sound_shoot)functionCall.monsterSound[4].GetComponent(typeof(sound_shoot));
-        functionCall1.Pangsound_m();
+        ((sound_shoot)functionCall.monsterSound[4].GetComponent(typeof(sound_shoot))).Pangsound_m();
     }
 }

@@ -63,14 +63,13 @@ public class enemy_01_01 : MonoBehaviour
 		EDebuff = new GameObject[5];
 		for(int i=0; i<EDebuff.Length; i++)
 		{
-			EDebuff[i] = Instantiate(Resources.Load("prefabs/effect/hit_debuff/"+string.Empty+i)) as GameObject;
+			EDebuff[i] = Instantiate(Resources.Load("prefabs/effect/hit_debuff/"+i)) as GameObject;
 			EDebuff[i].SetActiveRecursively(false);
 		}
 	}
 
 	public virtual void Update()
 	{	
-		const bool checkpoint = true;
 		enemyPosition = transform.position;
 		
 		// When BossCheck is false, every enemy's gauge is zeroed and enemyDieCheck kills it this
@@ -79,12 +78,12 @@ public class enemy_01_01 : MonoBehaviour
 			enemy_life_gage.Value = 0;
 		
 		// In time attack, a negative timer also kills every enemy.
-		if(mapmove.timeattack == checkpoint && functionCall.Timer_mm < 0)
+		if(mapmove.timeattack == true && functionCall.Timer_mm < 0)
 			enemy_life_gage.Value = 0;
 		
 		enemyDieCheck();
 		
-		if(gameManger.playerCheck == checkpoint)
+		if(gameManger.playerCheck == true)
 		{
 			Infection();
 			DInfection();
@@ -96,7 +95,7 @@ public class enemy_01_01 : MonoBehaviour
 			EDebuff[i].transform.position = transform.parent.position;
 
 		// Only the stage 36 boss plays the attack animation.
-		if(mapmove.stageLevel == 36 && healthType == enemyHealth.enemybossHealth && gameManger.BossCheck == checkpoint)
+		if(mapmove.stageLevel == 36 && healthType == enemyHealth.enemybossHealth && gameManger.BossCheck == true)
 		{
 			attackAni();
 		}
@@ -106,13 +105,12 @@ public class enemy_01_01 : MonoBehaviour
 
 	public virtual void attackAni()
 	{
-		const bool checkpoint = true;
 		
 		if(!gameManger.BossCheck)
 		{
 			StopCoroutine("idel");
 		}
-		else if(gameManger.BossAttack == checkpoint && gameManger.BossCheck == checkpoint)
+		else if(gameManger.BossAttack == true && gameManger.BossCheck == true)
 		{
 			aniclip.CrossFade("attack");
 			StartCoroutine("idel");
@@ -151,12 +149,11 @@ public class enemy_01_01 : MonoBehaviour
 				
 	public virtual void enemyDieCheck()
 	{
-		const bool checkpoint = true;
 		// The recycle spot is off screen at x = 15 with a random height, so a pooled enemy
 		// re-enters from the right when it is reactivated.
-		Vector3 a = new Vector3(15, Random.Range(-3.5f, 4f), 0);
+		Vector3 recyclePosition = new Vector3(15, Random.Range(-3.5f, 4f), 0);
 		counter c = GameObject.Find("gameManger").GetComponent(typeof(counter)) as counter;
-		float AttriSaveKill;
+		float killTotal;
 		
 		// Leaving the play area (x below -11, or y beyond ±9) restores base speed and clears
 		// poison and effects, but does not count as a kill.
@@ -190,13 +187,13 @@ public class enemy_01_01 : MonoBehaviour
 			BossDie();
 			// The lifetime kill total is saved as a float and grows by exactly 1 per kill, so the
 			// == checks for 100, 500 and 1000 each match once.
-			AttriSaveKill = PlayerPrefs.GetFloat("killmonster") + 1;
-			PlayerPrefs.SetFloat("killmonster", AttriSaveKill);
-			if(AttriSaveKill == 100)
+			killTotal = PlayerPrefs.GetFloat("killmonster") + 1;
+			PlayerPrefs.SetFloat("killmonster", killTotal);
+			if(killTotal == 100)
 				PlayerPrefs.SetInt("killmonster100", 1);
-			if(AttriSaveKill == 500)
+			if(killTotal == 500)
 				PlayerPrefs.SetInt("killmonster500", 1);
-			if(AttriSaveKill == 1000)
+			if(killTotal == 1000)
 				PlayerPrefs.SetInt("killmonster1000", 1);
 			
 			functionCall.monsterCount += 1;	
@@ -228,8 +225,8 @@ public class enemy_01_01 : MonoBehaviour
 			{
 				// The same roll that passed the drop test sets the coin count. For example, a roll
 				// of 47 drops 4 coins, while a roll under 10 passes but drops none.
-				int j = DropChance_Coin / 10;
-				for(int i=0; j > i; i++)
+				int coinCount = DropChance_Coin / 10;
+				for(int i=0; coinCount > i; i++)
 				{
 					CoinPositionx = Random.Range(-1.5f, 1.5f);
 					CoinPositiony = Random.Range(-1.5f, 1.5f);
@@ -240,7 +237,7 @@ public class enemy_01_01 : MonoBehaviour
 			
 			// The whole root is moved and deactivated so it can be reused, and teammove is told
 			// afterwards. GetComponent still finds components on an inactive object.
-			transform.root.position = a;
+			transform.root.position = recyclePosition;
 			transform.root.gameObject.SetActiveRecursively(false);
 			(transform.root.gameObject.GetComponent(typeof(teammove)) as teammove)._enemydie();
 		}
@@ -270,13 +267,13 @@ public class enemy_01_01 : MonoBehaviour
 			
 			// A roll of 1..10 (10%) spawns a crate monster instead of loot. That happens only when
 			// none is active and the timer is past 20; otherwise the crate drops loot.
-			if(DropChance_Monster > 10 || functionCall.dropboxMonster.active == checkpoint || functionCall._myTimer < 20)
+			if(DropChance_Monster > 10 || functionCall.dropboxMonster.active == true || functionCall._myTimer < 20)
 			{
-				int j;
+				int coinCount;
 				if(DropChance_Coin <= 100)
 				{
-					j = DropChance_Coin / 10;
-					for(int i=0; j > i; i++)
+					coinCount = DropChance_Coin / 10;
+					for(int i=0; coinCount > i; i++)
 					{
 						CoinPositionx = Random.Range(-2f, 2f);
 						CoinPositiony = Random.Range(-1.5f, 1.5f);
@@ -311,7 +308,7 @@ public class enemy_01_01 : MonoBehaviour
 				functionCall.SendMessage("DropboxMonster", enemyStarPos);
 			}
 			
-			transform.root.position = a;
+			transform.root.position = recyclePosition;
 			transform.root.gameObject.SetActiveRecursively(false);
 			(transform.root.gameObject.GetComponent(typeof(teammove)) as teammove)._enemydie();
 		}

@@ -13,29 +13,26 @@ public class enemy_01_01_W : MonoBehaviour {
 	public float firedel;
 	public float WeaponSpeed;
 	void Update () {
-				bool isplayerlive = true;
 				gameManger gamemanger = (gameManger)GameObject.Find("gameManger").GetComponent(typeof(gameManger));
 		// Runs every frame, so a new respawn timer starts each frame while the object is active.
 		StartCoroutine("respawn");
 		if(weapontype == WeaponType.Nomal || weapontype == WeaponType.circle || weapontype == WeaponType.darklaser || weapontype==WeaponType.spear)
 			rigidbody.velocity = transform.TransformDirection(Vector3.forward*WeaponSpeed);
-		// isplayerlive is always true, so this only runs while BossCheck is true.
-		if(weapontype == WeaponType.pigeon&&gameManger.BossCheck == isplayerlive)
+		if(weapontype == WeaponType.pigeon&&gameManger.BossCheck == true)
 			StartCoroutine("Pigeon");
-		if(weapontype == WeaponType.fllow&&gameManger.BossCheck == isplayerlive)
+		if(weapontype == WeaponType.fllow&&gameManger.BossCheck == true)
 		{
 			// Assumes an object tagged target43 exists; the shot is pinned to it each frame.
-			GameObject Fllow_target = (GameObject)GameObject.FindGameObjectWithTag("target43");
+			GameObject Fllow_target = GameObject.FindGameObjectWithTag("target43");
 			transform.position = Fllow_target.transform.position;
 			
 		}
 	}
 	
 	IEnumerator Pigeon(){
-		bool isplayerlive = true;
 		GameObject playtarget = GameObject.Find("Player");
 		
-		if(gameManger.playerCheck == isplayerlive )
+		if(gameManger.playerCheck == true )
 		{
 			
 			// Beyond x 7.5 the shot flies straight; inside it, it stops for one second, then
@@ -96,10 +93,9 @@ public class enemy_01_01_W : MonoBehaviour {
 	}
 	
 	IEnumerator respawn(){
-		bool isplayerlive = true;
 		 gameManger gamemanger = (gameManger)GameObject.Find("gameManger").GetComponent(typeof(gameManger));
 		// Shots vanish at once when the boss phase ends or a time-attack timer runs out.
-		if(!gameManger.BossCheck || (mapmove.timeattack == isplayerlive && gamemanger.Timer_mm <0))
+		if(!gameManger.BossCheck || (mapmove.timeattack == true && gamemanger.Timer_mm <0))
 			this.gameObject.SetActiveRecursively(false);
 		yield return new WaitForSeconds(firedel);
 	

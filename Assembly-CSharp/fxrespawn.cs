@@ -12,9 +12,8 @@ public class fxrespawn : MonoBehaviour {
 
 	
 	IEnumerator respawn(){
-		bool isplayerlive = true;
 			// Bomb effects last two seconds, others one.
-			if(bomb == isplayerlive)
+			if(bomb)
 			yield return new WaitForSeconds(2f);
 			
 			else

@@ -23,9 +23,8 @@ public class maploading_S_T : MonoBehaviour
 		if(maploading.storeopen == 1)
 		{
 			// x = 0 is the on-screen store position; map() parks the store at x = 30 off screen.
-			float  move = 0;
 			Vector3 target = storeload.transform.position;
-			target.x = move;
+			target.x = 0;
 			storeload.transform.position = target;
 			
 			// storeopen is static and outlives scenes, so it is cleared after use to keep later
@@ -38,9 +37,8 @@ public class maploading_S_T : MonoBehaviour
 		else if(maploading.storeopen == 2)
 		{
 			// 상점이동 초기화
-			float move2 = 0;
 			Vector3 target2 = storeload.transform.position;
-			target2.x = move2;
+			target2.x = 0;
 			storeload.transform.position = target2;
 			
 			// Arriving from the map (flag 2) also opens the in-app purchase panel.
@@ -111,9 +109,8 @@ public class maploading_S_T : MonoBehaviour
 	public void store()
 	{
 		// 상점창을 다시 불러 온다
-		float move = 0;
 		Vector3 target = storeload.transform.position;
-		target.x = move;
+		target.x = 0;
 		storeload.transform.position = target;
 		// Blocks Escape-to-main until pannelOnCheck is cleared elsewhere.
 		pannelOnCheck = true;

@@ -132,7 +132,6 @@ public class mapmove : MonoBehaviour {
 	}
 
 	public void Update(){
-		bool True = true;
 		var Store_all = GameObject.Find("Store_All"); 
 		// 드레그시 맵 움직이기
 		stamina = PlayerPrefs.GetInt("Stamina");
@@ -161,13 +160,13 @@ public class mapmove : MonoBehaviour {
 					startPos = endPos;
 					targetPosX = targetPos.x;
 					targetPosY = targetPos.y;
-					if( positionCheckX == True ){
+					if( positionCheckX ){
 						float movepos = transform.position.x + targetPosX;
 						Vector3 v = transform.position;
 						v.x = movepos;
 						transform.position = v;
 					}
-					if( positionCheckY == True ){
+					if( positionCheckY ){
 						float movepos = transform.position.y + targetPosY;
 						Vector3 v = transform.position;
 						v.y = movepos;
@@ -181,7 +180,7 @@ public class mapmove : MonoBehaviour {
 		}
 			
 		PositionCheck();
-		if ( Input.GetKeyUp (KeyCode.Escape) && goCash.active == True ){
+		if ( Input.GetKeyUp (KeyCode.Escape) && goCash.active ){
 			GocashClose();
 		}
 	}
@@ -814,9 +813,8 @@ public class mapmove : MonoBehaviour {
 				// The cash offer is shown and pauseCollider is moved to x 0 to block input behind
 				// it. GocashClose moves it back to x 30.
 				goCash.SetActiveRecursively(true);
-				float movepos = 0;
 				Vector3 v = pauseCollider.transform.position;
-				v.x = movepos;
+				v.x = 0;
 				pauseCollider.transform.position = v;
 			}
 		} else if ( stageText.Text == "Stage select!!" ){
@@ -830,9 +828,8 @@ public class mapmove : MonoBehaviour {
 		goCash.SetActiveRecursively(false);
 		// x 30 parks the pause collider off screen. It has to mirror the x 0 set when the offer
 		// opens.
-		float movepos = 30;
 		Vector3 v = pauseCollider.transform.position;
-		v.x = movepos;
+		v.x = 30;
 		pauseCollider.transform.position = v;
 	}
 	
@@ -848,9 +845,8 @@ public class mapmove : MonoBehaviour {
 		PlayerPrefs.DeleteKey("reviewopen");
 		manager.reviewPannel[0].SetActiveRecursively(false);
 
-		float movepos = 1;
 		Vector3 v = manager.PauseCollider.transform.position;
-		v.z = movepos;
+		v.z = 1;
 		manager.PauseCollider.transform.position = v;
 		
 		_loading.store();

@@ -21,7 +21,7 @@ public class mapstar : MonoBehaviour
 		laststage = transform.parent.name.Substring(3);
 		laststageN = int.Parse(laststage);
 		
-		stageClear = PlayerPrefs.GetInt("stageclear"+string.Empty+laststageN);
+		stageClear = PlayerPrefs.GetInt("stageclear"+laststageN);
 		
 		// Current stage hides its marker; at 48 every node falls to the star branch instead.
 		if(mapclear == laststageN && mapclear < 48)

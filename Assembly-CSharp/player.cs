@@ -100,9 +100,9 @@ public class player : MonoBehaviour
 		}
 		// Five bombs with one collider each, plus a single big-bomb collider. BombSpawn fills
 		// these arrays, so they must be sized first.
-		bombSpawn = new GameObject[(5)];
+		bombSpawn = new GameObject[5];
 		bombSpawnCollider = new GameObject[5];
-		bigbombSpawnCollider = new GameObject[(1)];
+		bigbombSpawnCollider = new GameObject[1];
 		BombSpawn();
 		player_life_gage.Value = 1.0f;
 		player_life_gage_Y.Value = 1.0f;
@@ -175,7 +175,7 @@ public class player : MonoBehaviour
 	public virtual void  PdebuffSetting (){
 		PDebuff = new GameObject[5];
 		for (int i = 0; i < PDebuff.Length-1 ; i++) {
-			PDebuff[i] = (GameObject)GameObject.Instantiate(Resources.Load("prefabs/effect/hit_debuff/" + "" + i));
+			PDebuff[i] = (GameObject)GameObject.Instantiate(Resources.Load("prefabs/effect/hit_debuff/" + i));
 			PDebuff[i].SetActiveRecursively(false);
 		}
 		PDebuff[4] = (GameObject)GameObject.Instantiate(Resources.Load("prefabs/effect/hit_debuff/5"));
@@ -534,7 +534,7 @@ public class player : MonoBehaviour
 			{
 				playermove.speed = playermove.speed - (playermove.speed * enemyfrost);
 				playermove.slowsave = playermove.speed;
-				Invoke("FlySlow", (float)2);
+				Invoke("FlySlow", 2f);
 			}
 		}
 		else if (AttriType == "enemyslow")
@@ -547,7 +547,7 @@ public class player : MonoBehaviour
 			{
 				playermove.speed = playermove.speed - (playermove.speed * enemyfrost);
 				playermove.slowsave = playermove.speed;
-				Invoke("FlySlow", (float)2);
+				Invoke("FlySlow", 2f);
 			}
 		}
 		else if (AttriType == "enemylaserfire")
@@ -686,23 +686,23 @@ public class player : MonoBehaviour
 			{
 				if (WeaponAttribute == 0)
 				{
-					weaponY =  (GameObject)GameObject.Instantiate(Resources.Load("prefabs/fx/Player_weapon/" + "" + WeaponNumber), shootspawn[0].transform.position, shootspawn[0].transform.rotation);
+					weaponY =  (GameObject)GameObject.Instantiate(Resources.Load("prefabs/fx/Player_weapon/" + WeaponNumber), shootspawn[0].transform.position, shootspawn[0].transform.rotation);
 					}
 				else if (WeaponAttribute == 1)
 				{
-						weaponY = (GameObject)GameObject.Instantiate(Resources.Load("prefabs/fx/Player_weapon/" + "" + WeaponNumber + "_1"), shootspawn[0].transform.position, shootspawn[0].transform.rotation);
+						weaponY = (GameObject)GameObject.Instantiate(Resources.Load("prefabs/fx/Player_weapon/" + WeaponNumber + "_1"), shootspawn[0].transform.position, shootspawn[0].transform.rotation);
 				}
 				else if (WeaponAttribute == 2)
 				{
-					weaponY = (GameObject)GameObject.Instantiate(Resources.Load("prefabs/fx/Player_weapon/" + "" + WeaponNumber + "_2"), shootspawn[0].transform.position, shootspawn[0].transform.rotation);
+					weaponY = (GameObject)GameObject.Instantiate(Resources.Load("prefabs/fx/Player_weapon/" + WeaponNumber + "_2"), shootspawn[0].transform.position, shootspawn[0].transform.rotation);
 				}
 				else if (WeaponAttribute == 3)
 				{
-					weaponY = (GameObject)GameObject.Instantiate(Resources.Load("prefabs/fx/Player_weapon/" + "" + WeaponNumber + "_3"), shootspawn[0].transform.position, shootspawn[0].transform.rotation);
+					weaponY = (GameObject)GameObject.Instantiate(Resources.Load("prefabs/fx/Player_weapon/" + WeaponNumber + "_3"), shootspawn[0].transform.position, shootspawn[0].transform.rotation);
 				}
 				else if (WeaponAttribute == 4)
 				{
-					weaponY = (GameObject)GameObject.Instantiate(Resources.Load("prefabs/fx/Player_weapon/" + "" + WeaponNumber + "_4"), shootspawn[0].transform.position, shootspawn[0].transform.rotation);
+					weaponY = (GameObject)GameObject.Instantiate(Resources.Load("prefabs/fx/Player_weapon/" + WeaponNumber + "_4"), shootspawn[0].transform.position, shootspawn[0].transform.rotation);
 				}
 	
 					weaponSpawn[i] = weaponY; // 무기 배열에 객체를 추가해 준다.
@@ -763,10 +763,9 @@ public class player : MonoBehaviour
 	/// written to PlayerPrefs, and Update reads it back.
 	/// </summary>
 	public virtual void  FireBomb (){
-		bool goo = true;
 		if (Time.time > nextfirebomb) {
 			if (bombCount > 0) {
-				if (gameManger.playerCheck == goo) {
+				if (gameManger.playerCheck == true) {
 				nextfirebomb = Time.time + firebomblate;
 				((sound_shoot)ItemSound[4].GetComponent(typeof(sound_shoot))).Pangsound_m();
 				PlayerPrefs.SetInt ("BombCount" , bombCount - 1 );
@@ -791,7 +790,7 @@ public class player : MonoBehaviour
 	/// Ends the dragon skill: empties the gauge, unlocks shooting and restores the bomb button.
 	/// </summary>
 	public virtual void  idle (){
-		dragon_fire_gage.Value = (float)0;
+		dragon_fire_gage.Value = 0f;
 		dragon_fire_Check = true;
 		aniControl = true;
 		uiBomb.SetActiveRecursively(true);
@@ -822,15 +821,13 @@ public class player : MonoBehaviour
 	}
 	
 	public virtual void  PlayerHitOnOff (){
-		bool pokky = true;
 		// gameManger.playerHit is the inverse of Knight's PlyerHitOff. OnTriggerEnter ignores hits
 		// while it is true.
-		if (_knigth.PlyerHitOff == pokky) functionCall.playerHit = false;
+		if (_knigth.PlyerHitOff == true) functionCall.playerHit = false;
 		if (_knigth.PlyerHitOff == false) functionCall.playerHit = true;
 	}
 	
 	public virtual void  OnTriggerEnter ( Collider col  ){
-		bool goo = true;
 				counter counter = (counter)GameObject.Find("gameManger").GetComponent(typeof(counter));
 		if (col.CompareTag("addgage"))
 		{	
@@ -846,7 +843,7 @@ public class player : MonoBehaviour
 		}
 		else if (col.CompareTag("addpotion"))
 		{
-			if (gameManger.playerCheck == goo) {
+			if (gameManger.playerCheck == true) {
 				((sound_shoot)ItemSound[1].GetComponent(typeof(sound_shoot))).Pangsound_m();
 				player_life_gage.Value += 0.3f;
 				
@@ -1061,9 +1058,8 @@ public class player : MonoBehaviour
 	}
 	
 	public virtual void  ShieldOn (){
-		bool goo = true;
 		
-		if (gameManger.playerCheck == goo)
+		if (gameManger.playerCheck == true)
 		{
 			((sound_shoot)ItemSound[2].GetComponent(typeof(sound_shoot))).Pangsound_m();
 			Shieldon = true;
@@ -1105,7 +1101,7 @@ public class player : MonoBehaviour
 		if (player_life_gage.Value < 1.0f)player_life_gage.Value += liferecovery*0.001f*Time.deltaTime;
 		if (dragon_fire_Check == false)
 		{
-			dragon_fire_gage_W.Value = (float)0;
+			dragon_fire_gage_W.Value = 0f;
 			dragon_fire_gage.Value -= 1.0f * Time.deltaTime;
 		}
 		// The yellow trail falls 0.05 per second toward the real life value.

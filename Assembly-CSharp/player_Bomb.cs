@@ -9,10 +9,9 @@ public class player_Bomb : MonoBehaviour {
 	public GameObject bombexplosion;
 	private Vector3 bombPosition;
 	public void Update () {
-		bool gameType = true;
 		GameObject target = GameObject.Find("shootspawn_B");
 		bombPosition = transform.position;
-		if(gameManger.playerCheck == gameType){	
+		if(gameManger.playerCheck == true){	
 			// Bombs travel downward, so expiry is measured below the spawn point rather than past
 			// it.
 			if( this.transform.position.y < target.transform.position.y - Bomblife){

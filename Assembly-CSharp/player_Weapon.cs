@@ -12,10 +12,9 @@ public class player_Weapon : MonoBehaviour {
 	public float Speed;
 	public SmoothMoves.BoneAnimation aniclip;
 	public void Update () {
-		bool gameType = true;
-		Vector3 playerSpeed = new Vector3( Speed, 0,0);
+		Vector3 weaponVelocity = new Vector3( Speed, 0,0);
 		GameObject target = GameObject.Find("shootspawn");
-		if( gameManger.playerCheck == gameType ){	
+		if( gameManger.playerCheck == true ){	
 			// Expires once it travels laserlife units right of "shootspawn".
 			if( this.transform.position.x >= target.transform.position.x + laserlife ){
 				this.gameObject.SetActiveRecursively( false);
@@ -26,7 +25,7 @@ public class player_Weapon : MonoBehaviour {
 		}
 		
 		// Movement still runs on the frame the object was deactivated above.
-		rigidbody.MovePosition( rigidbody.position + playerSpeed * Time.deltaTime ) ;
+		rigidbody.MovePosition( rigidbody.position + weaponVelocity * Time.deltaTime ) ;
 	}
 	
 

@@ -52,8 +52,7 @@ public class playermove : MonoBehaviour{
 	}
 	
 	public void Update(){
-		bool gameType = true;
-		if(playerDown == gameType)
+		if(playerDown)
  	    {
  	   		// While playerDown is set, touch input is ignored and the player drifts left at 2
  	   		// units per second.

@@ -38,20 +38,18 @@ public class remainingTime_T : MonoBehaviour{
 	
 	
 	public void RemainFull(){	//seveTime 가져옴
-		string j = PlayerPrefs.GetString("twitterpostTime");
+		string saveTime = PlayerPrefs.GetString("twitterpostTime");
 			
 		System.DateTime getTime;	//stevTime 시간을 계산위해서 다시 불러오고
 					
 		// Reached only with the flag written as 0, which must come with this timestamp.
-		getTime = System.DateTime.Parse(j);
+		getTime = System.DateTime.Parse(saveTime);
 			
 		System.TimeSpan count;		//차이를 구하기위해 변수 선언
 			
 		count =  System.DateTime.Now - getTime;	// 차이 구함
 			
-		int elapsed = (int)count.TotalMinutes;	//총 경과 분 
-			
-		collTime = elapsed;
+		collTime = (int)count.TotalMinutes;	//총 경과 분 
 				
 		// After collTime_H hours the flag resets to 1 and a fresh timestamp is stored.
 		if(collTime >= 60*collTime_H){
@@ -62,7 +60,7 @@ public class remainingTime_T : MonoBehaviour{
 				
 	public void TimeAttack(){
 		// Minute remainder within the hour, e.g. 61 gives 1.
-		int j = collTime %60;
+		int minutesIntoHour = collTime %60;
 		Vector3 pos;
 		
  		if( remainCount == 1 ){
@@ -120,7 +118,7 @@ public class remainingTime_T : MonoBehaviour{
 			Timer_m = 60 - collTime;
 		}
 		else if( collTime > 60){
-			Timer_m = 60 - j;
+			Timer_m = 60 - minutesIntoHour;
 		}
 			
 		remainTextT[0].Text = "" + Timer_h;

@@ -290,10 +290,9 @@ public class storecallback : MonoBehaviour
 		// 0.
 		this.StartCoroutine("tapPanelfalse");
 		this.TapPanel[0].SetActiveRecursively(true);
-		float w;
 		Vector3 x;
 		x = this.TapPanel[0].transform.position;
-		x.z = w = 0;
+		x.z = 0;
 		this.TapPanel[0].transform.position = x;
 		this.ItemLoad();
 		this.ReviewCheck();
@@ -311,10 +310,9 @@ public class storecallback : MonoBehaviour
 		if (PlayerPrefs.HasKey("reviewopen"))
 		{
 			this.reviewPannel[0].SetActiveRecursively(true);
-			float w;
 			Vector3 x;
 			x = this.PauseCollider.transform.position;
-			x.z = w = -6F;
+			x.z = -6F;
 			this.PauseCollider.transform.position = x;
 		}
 	}
@@ -325,10 +323,9 @@ public class storecallback : MonoBehaviour
 	/// </summary>
 	public virtual void ReviewWrite ()
 	{
-		float w;
 		Vector3 x;
 		x = this.PauseCollider.transform.position;
-		x.z = w = -8.5F;
+		x.z = -8.5F;
 		this.PauseCollider.transform.position = x;
 		PlayerPrefs.SetInt("onereview", 1);
 		PlayerPrefs.DeleteKey("reviewopen");
@@ -341,10 +338,9 @@ public class storecallback : MonoBehaviour
 		PlayerPrefs.SetInt("onereview", 1);
 		PlayerPrefs.DeleteKey("reviewopen");
 		this.reviewPannel[0].SetActiveRecursively(false);
-		float w;
 		Vector3 x;
 		x = this.PauseCollider.transform.position;
-		x.z = w = 1;
+		x.z = 1;
 		this.PauseCollider.transform.position = x;
 	}
 
@@ -360,10 +356,9 @@ public class storecallback : MonoBehaviour
 		yield return new WaitForSeconds(2F);
 		PlayerPrefs.SetInt("bdcoins", this.totalCoin + 25000);
 		this.reviewPannel[1].SetActiveRecursively(false);
-		float q;
 		Vector3 p;
 		p = this.PauseCollider.transform.position;
-		p.z = q = 1;
+		p.z = 1;
 		this.PauseCollider.transform.position = p;
 	}
 
@@ -372,7 +367,6 @@ public class storecallback : MonoBehaviour
 		// Runs every frame. Balances and labels are reloaded from PlayerPrefs, and the ownership
 		// keys, equip marker and deletion requests are processed again, so changes stored by other
 		// scripts show up without an explicit refresh.
-		bool on = true;
 		this.bombCount = PlayerPrefs.GetInt("BombCount");
 		this.totalCoin = PlayerPrefs.GetInt("bdcoins");
 		this.coinStar = PlayerPrefs.GetInt("coinstar");
@@ -390,7 +384,7 @@ public class storecallback : MonoBehaviour
 		// Otherwise it closes the top-most layer first: gold prompt, then review panel, then an
 		// item banner. The weapon and dragon banners stay open while the upgrade effect plays. The
 		// egg banner closes only when eggSprite[4] is on, which EggDrop restores at its end.
-		if (Input.GetKeyUp(KeyCode.@Escape) && !this.goCash.active && !this.reviewPannel[0].active && !this.itembanner.active && !this.itembanner_D.active && !this.itembanner_S.active && !this.itembanner_B.active && !this.itembanner_E.active && !this.inAppBanner.active)
+		if (Input.GetKeyUp(KeyCode.Escape) && !this.goCash.active && !this.reviewPannel[0].active && !this.itembanner.active && !this.itembanner_D.active && !this.itembanner_S.active && !this.itembanner_B.active && !this.itembanner_E.active && !this.inAppBanner.active)
 		{
 			((maploading_S_T)this.callBack.GetComponent(typeof(maploading_S_T))).map();
 			// Stopping first makes repeated presses restart the 0.2 s delay instead of stacking
@@ -400,41 +394,41 @@ public class storecallback : MonoBehaviour
 		}
 		else
 		{
-			if (Input.GetKeyUp(KeyCode.@Escape) && this.goCash.active == on)
+			if (Input.GetKeyUp(KeyCode.Escape) && this.goCash.active == true)
 			{
 				this.GoCashOff();
 			}
 			else
 			{
-				if (Input.GetKeyUp(KeyCode.@Escape) && this.reviewPannel[0].active == on)
+				if (Input.GetKeyUp(KeyCode.Escape) && this.reviewPannel[0].active == true)
 				{
 					this.ReviewCancle();
 				}
 				else
 				{
-					if (Input.GetKeyUp(KeyCode.@Escape) && !this.goCash.active && this.itembanner.active == on && !this.upgradeEffect.active)
+					if (Input.GetKeyUp(KeyCode.Escape) && !this.goCash.active && this.itembanner.active == true && !this.upgradeEffect.active)
 					{
 						this.buy_close();
 					}
 					else
 					{
-						if (Input.GetKeyUp(KeyCode.@Escape) && !this.goCash.active && this.itembanner_D.active == on && !this.upgradeEffect.active)
+						if (Input.GetKeyUp(KeyCode.Escape) && !this.goCash.active && this.itembanner_D.active == true && !this.upgradeEffect.active)
 						{
 							this.buy_close();
 						}
 						else
 						{
-							if (Input.GetKeyUp(KeyCode.@Escape) && !this.goCash.active && this.itembanner_S.active == on)
+							if (Input.GetKeyUp(KeyCode.Escape) && !this.goCash.active && this.itembanner_S.active == true)
 							{
 								this.buy_close();
 							}
 							else
 							{
-								if (Input.GetKeyUp(KeyCode.@Escape) && !this.goCash.active && this.itembanner_B.active == on)
+								if (Input.GetKeyUp(KeyCode.Escape) && !this.goCash.active && this.itembanner_B.active == true)
 								{
 									this.buy_close();
 								}
-								else if (Input.GetKeyUp(KeyCode.@Escape) && !this.goCash.active && this.itembanner_E.active == on && this.eggSprite[4].active == on)
+								else if (Input.GetKeyUp(KeyCode.Escape) && !this.goCash.active && this.itembanner_E.active == true && this.eggSprite[4].active == true)
 								{
 									this.buy_close();
 								}
@@ -460,10 +454,9 @@ public class storecallback : MonoBehaviour
 	{
 		this.goCashText.Text = "Not enough gold.\nDo you want to buy now?";
 		this.goCash.SetActiveRecursively(true);
-		float w;
 		Vector3 x;
 		x = this.PauseCollider.transform.position;
-		x.z = w = -8.5F;
+		x.z = -8.5F;
 		this.PauseCollider.transform.position = x;
 	}
 
@@ -474,10 +467,9 @@ public class storecallback : MonoBehaviour
 	public virtual void GoCashOff ()
 	{
 		this.goCash.SetActiveRecursively(false);
-		float w;
 		Vector3 x;
 		x = this.PauseCollider.transform.position;
-		x.z = w = -6F;
+		x.z = -6F;
 		this.PauseCollider.transform.position = x;
 	}
 
@@ -516,8 +508,7 @@ public class storecallback : MonoBehaviour
 	/// </summary>
 	public virtual void BuyBomb ()
 	{
-		bool on = true;
-		if (this.buybombControl == on)
+		if (this.buybombControl == true)
 		{
 			this.buybombControl = false;
 			if (PlayerPrefs.GetInt("bdcoins") >= this.bombprice && this.bombCount < 10)
@@ -564,10 +555,9 @@ public class storecallback : MonoBehaviour
 	public virtual void BombPannelOn ()
 	{
 		this.itembanner_B.SetActiveRecursively(true);
-		float w;
 		Vector3 x;
 		x = this.PauseCollider.transform.position;
-		x.z = w = -6F;
+		x.z = -6F;
 		this.PauseCollider.transform.position = x;
 	}
 
@@ -841,10 +831,9 @@ public class storecallback : MonoBehaviour
 	{
 		yield return new WaitForSeconds(0.2F);
 		this.itembanner.SetActiveRecursively(true);
-		float w;
 		Vector3 x;
 		x = this.PauseCollider.transform.position;
-		x.z = w = -6F;
+		x.z = -6F;
 		this.PauseCollider.transform.position = x;
 		this.Damagetext();
 		this.WeaponSpriteOn();
@@ -859,10 +848,9 @@ public class storecallback : MonoBehaviour
 	{
 		yield return new WaitForSeconds(0.2F);
 		this.itembanner_D.SetActiveRecursively(true);
-		float w;
 		Vector3 x;
 		x = this.PauseCollider.transform.position;
-		x.z = w = -6F;
+		x.z = -6F;
 		this.PauseCollider.transform.position = x;
 		this.Dragontext();
 		this.StartCoroutine("DragonSpriteOn");
@@ -874,10 +862,9 @@ public class storecallback : MonoBehaviour
 	{
 		yield return new WaitForSeconds(0.2F);
 		this.itembanner_S.SetActiveRecursively(true);
-		float w;
 		Vector3 x;
 		x = this.PauseCollider.transform.position;
-		x.z = w = -6F;
+		x.z = -6F;
 		this.PauseCollider.transform.position = x;
 		this.Summonstext();
 		this.SummonsSpriteOn();
@@ -899,10 +886,9 @@ public class storecallback : MonoBehaviour
 		this.eggSprite[2].SetActiveRecursively(true);
 		this.eggSprite[1].SetActiveRecursively(false);
 		this.itembanner_E.SetActiveRecursively(true);
-		float w;
 		Vector3 x;
 		x = this.PauseCollider.transform.position;
-		x.z = w = -6F;
+		x.z = -6F;
 		this.PauseCollider.transform.position = x;
 	}
 
@@ -910,7 +896,7 @@ public class storecallback : MonoBehaviour
 	{
 		if (this.aniclip != null)
 		{
-			this.aniclip.Play("attack", PlayMode.@StopAll);
+			this.aniclip.Play("attack", PlayMode.StopAll);
 		}
 	}
 
@@ -918,7 +904,7 @@ public class storecallback : MonoBehaviour
 	{
 		if (this.aniclip != null)
 		{
-			this.aniclip.Play("fly", PlayMode.@StopAll);
+			this.aniclip.Play("fly", PlayMode.StopAll);
 		}
 	}
 
@@ -987,10 +973,9 @@ public class storecallback : MonoBehaviour
 			{
 				this.dragonSprite[i].SetActiveRecursively(true);
 				this.DragonWeaponChange();
-				float w;
 				Vector3 x;
 				x = this.dragonSprite[i].transform.position;
-				x.z = w = 0;
+				x.z = 0;
 				this.dragonSprite[i].transform.position = x;
 				// WaitForSeconds resumes on a later frame, so Play runs after the sprite was
 				// activated.
@@ -1042,10 +1027,9 @@ public class storecallback : MonoBehaviour
 		for (; i < Extensions.get_length(this.dragonSprite); i++)
 		{
 			this._knigth.KnighON = false;
-			float w;
 			Vector3 x;
 			x = this.dragonSprite[i].transform.position;
-			x.z = w = 20;
+			x.z = 20;
 			this.dragonSprite[i].transform.position = x;
 			this.dragonSprite[i].SetActiveRecursively(false);
 		}
@@ -1095,22 +1079,22 @@ public class storecallback : MonoBehaviour
 		this.WeaponDamageT[3].Text = RuntimeServices.op_Addition(string.Empty, this.ItemAttri[3]);
 		this.WeaponDamageT[4].Text = RuntimeServices.op_Addition(string.Empty, this.ItemAttri[4]);
 		int upgrade = RuntimeServices.UnboxInt32(this.ItemAttri[4]);
-		int dragcost = RuntimeServices.UnboxInt32(this.ItemAttri[7]);
+		int weaponcost = RuntimeServices.UnboxInt32(this.ItemAttri[7]);
 		if (upgrade == 0)
 		{
-			this.UpgradeCostText[0].Text = RuntimeServices.op_Addition(string.Empty, dragcost * 0.02F);
+			this.UpgradeCostText[0].Text = RuntimeServices.op_Addition(string.Empty, weaponcost * 0.02F);
 		}
 		else
 		{
 			if (upgrade == 1)
 			{
-				this.UpgradeCostText[0].Text = RuntimeServices.op_Addition(string.Empty, dragcost * 0.03F);
+				this.UpgradeCostText[0].Text = RuntimeServices.op_Addition(string.Empty, weaponcost * 0.03F);
 			}
 			else
 			{
 				if (upgrade > 1 && upgrade < 10)
 				{
-					this.UpgradeCostText[0].Text = RuntimeServices.op_Addition(string.Empty, dragcost * 0.02F * upgrade);
+					this.UpgradeCostText[0].Text = RuntimeServices.op_Addition(string.Empty, weaponcost * 0.02F * upgrade);
 				}
 				else
 				{
@@ -1329,23 +1313,23 @@ public class storecallback : MonoBehaviour
 	/// </summary>
 	public virtual void ItemALoad ()
 	{
-		string[] a = PlayerPrefs.GetString(this.ItemName).Split(',');
+		string[] fields = PlayerPrefs.GetString(this.ItemName).Split(',');
 		int i = 0;
-		this.ItemAttri = new Array(Extensions.get_length(a));
-		for (i = 0; i < Extensions.get_length(a); i++)
+		this.ItemAttri = new Array(Extensions.get_length(fields));
+		for (i = 0; i < Extensions.get_length(fields); i++)
 		{
-			this.ItemAttri[i] = int.Parse(a[i].ToString());
+			this.ItemAttri[i] = int.Parse(fields[i].ToString());
 		}
 	}
 
 	public virtual void DragonLoad ()
 	{
-		string[] a = PlayerPrefs.GetString(this.DragonName).Split(',');
+		string[] fields = PlayerPrefs.GetString(this.DragonName).Split(',');
 		int i = 0;
-		this.DragonData = new Array(Extensions.get_length(a));
-		for (i = 0; i < Extensions.get_length(a); i++)
+		this.DragonData = new Array(Extensions.get_length(fields));
+		for (i = 0; i < Extensions.get_length(fields); i++)
 		{
-			this.DragonData[i] = int.Parse(a[i].ToString());
+			this.DragonData[i] = int.Parse(fields[i].ToString());
 		}
 	}
 
@@ -1388,10 +1372,9 @@ public class storecallback : MonoBehaviour
 	/// </summary>
 	public virtual void ButtonCheck_W ()
 	{
-		bool on = true;
-		if (this.itembanner.active == on)
+		if (this.itembanner.active == true)
 		{
-			if (this.weaponKey[this.ItemNumber].active == on)
+			if (this.weaponKey[this.ItemNumber].active == true)
 			{
 				this.Buybutton[0].SetActiveRecursively(true);
 				this.Equipbutton[0].SetActiveRecursively(false);
@@ -1409,10 +1392,9 @@ public class storecallback : MonoBehaviour
 
 	public virtual void ButtonCheck_D ()
 	{
-		bool on = true;
-		if (this.itembanner_D.active == on)
+		if (this.itembanner_D.active == true)
 		{
-			if (this.dragonKey[this.dragonNumber].active == on)
+			if (this.dragonKey[this.dragonNumber].active == true)
 			{
 				this.Buybutton[1].SetActiveRecursively(true);
 				this.Equipbutton[1].SetActiveRecursively(false);
@@ -1430,10 +1412,9 @@ public class storecallback : MonoBehaviour
 
 	public virtual void ButtonCheck_S ()
 	{
-		bool on = true;
-		if (this.itembanner_S.active == on)
+		if (this.itembanner_S.active == true)
 		{
-			if (this.summonsKey[this.summonsNumber].active == on)
+			if (this.summonsKey[this.summonsNumber].active == true)
 			{
 				this.Buybutton[2].SetActiveRecursively(true);
 				this.Equipbutton[2].SetActiveRecursively(false);
@@ -1534,10 +1515,9 @@ public class storecallback : MonoBehaviour
 		this.itembanner_S.SetActiveRecursively(false);
 		this.itembanner_B.SetActiveRecursively(false);
 		this.itembanner_E.SetActiveRecursively(false);
-		float w;
 		Vector3 x;
 		x = this.PauseCollider.transform.position;
-		x.z = w = 1;
+		x.z = 1;
 		this.PauseCollider.transform.position = x;
 	}
 
@@ -1548,8 +1528,7 @@ public class storecallback : MonoBehaviour
 	/// </summary>
 	public virtual void BuyDracoCallback (int i)
 	{
-		bool on = true;
-		if (this.summonsKey[i].active == on)
+		if (this.summonsKey[i].active == true)
 		{
 			if (PlayerPrefs.GetInt("coinstar") >= this.summonsprice[i])
 			{
@@ -1653,7 +1632,6 @@ public class storecallback : MonoBehaviour
 
 	public virtual IEnumerator EggDrop ()
 	{
-		bool on = true;
 		int choiceDroco = 0;
 		int gold = 0;
 		yield return new WaitForSeconds(0.5F);
@@ -1677,7 +1655,7 @@ public class storecallback : MonoBehaviour
 			{
 				// A won summons is granted and equipped. If it is already owned, the prize falls
 				// back to summons 0 when that one is not owned, and otherwise to the gold prize.
-				if (this.summonsKey[choiceDroco].active == on)
+				if (this.summonsKey[choiceDroco].active == true)
 				{
 					this.BuyItem(this.summonsbutton[choiceDroco].name);
 					PlayerPrefs.SetString("equipdraco", this.summonsbutton[choiceDroco].name);
@@ -1689,7 +1667,7 @@ public class storecallback : MonoBehaviour
 				{
 					if (!this.summonsKey[choiceDroco].active)
 					{
-						if (this.summonsKey[0].active == on)
+						if (this.summonsKey[0].active == true)
 						{
 							this.BuyItem(this.summonsbutton[0].name);
 							PlayerPrefs.SetString("equipdraco", this.summonsbutton[0].name);
@@ -1734,8 +1712,7 @@ public class storecallback : MonoBehaviour
 	/// </summary>
 	public virtual void BuyWeaponCallback (int i)
 	{
-		bool on = true;
-		if (this.weaponKey[i].active == on)
+		if (this.weaponKey[i].active == true)
 		{
 			if (PlayerPrefs.GetInt("bdcoins") >= this.weaponprice[i])
 			{
@@ -1768,8 +1745,7 @@ public class storecallback : MonoBehaviour
 	/// </summary>
 	public virtual void BuyDragonCallback (int i)
 	{
-		bool on = true;
-		if (this.dragonKey[i].active == on)
+		if (this.dragonKey[i].active == true)
 		{
 			if (PlayerPrefs.GetInt("bdcoins") >= this.dragonprice[i])
 			{
@@ -1914,15 +1890,13 @@ public class storecallback : MonoBehaviour
 				{
 					if (this.summonsbutton[i].transform.position.z == -2.5F)
 					{
-						float x;
 						Vector3 v;
 						v = this.equiptext.transform.position;
-						v.x = x = this.summonsKey[i].transform.position.x;
+						v.x = this.summonsKey[i].transform.position.x;
 						this.equiptext.transform.position = v;
-						float w;
 						Vector3 z;
 						z = this.equiptext.transform.position;
-						z.y = w = this.summonsKey[i].transform.position.y;
+						z.y = this.summonsKey[i].transform.position.y;
 						this.equiptext.transform.position = z;
 						this.equiptext.SetActiveRecursively(true);
 						break;
@@ -1940,15 +1914,13 @@ public class storecallback : MonoBehaviour
 					{
 						if (this.weaponbutton[i].transform.position.z == -2.5F)
 						{
-							float x;
 							Vector3 v;
 							v = this.equiptext.transform.position;
-							v.x = x = this.weaponKey[i].transform.position.x;
+							v.x = this.weaponKey[i].transform.position.x;
 							this.equiptext.transform.position = v;
-							float w;
 							Vector3 z;
 							z = this.equiptext.transform.position;
-							z.y = w = this.weaponKey[i].transform.position.y;
+							z.y = this.weaponKey[i].transform.position.y;
 							this.equiptext.transform.position = z;
 							this.equiptext.SetActiveRecursively(true);
 							break;
@@ -1966,15 +1938,13 @@ public class storecallback : MonoBehaviour
 						{
 							if (this.weaponbutton[i].transform.position.z == -2.5F)
 							{
-								float x;
 								Vector3 v;
 								v = this.equiptext.transform.position;
-								v.x = x = this.weaponKey[i].transform.position.x;
+								v.x = this.weaponKey[i].transform.position.x;
 								this.equiptext.transform.position = v;
-								float w;
 								Vector3 z;
 								z = this.equiptext.transform.position;
-								z.y = w = this.weaponKey[i].transform.position.y;
+								z.y = this.weaponKey[i].transform.position.y;
 								this.equiptext.transform.position = z;
 								this.equiptext.SetActiveRecursively(true);
 								break;
@@ -1992,15 +1962,13 @@ public class storecallback : MonoBehaviour
 							{
 								if (this.dragonbutton[i].transform.position.z == -2.5F)
 								{
-									float x;
 									Vector3 v;
 									v = this.equiptext.transform.position;
-									v.x = x = this.dragonKey[i].transform.position.x;
+									v.x = this.dragonKey[i].transform.position.x;
 									this.equiptext.transform.position = v;
-									float w;
 									Vector3 z;
 									z = this.equiptext.transform.position;
-									z.y = w = this.dragonKey[i].transform.position.y;
+									z.y = this.dragonKey[i].transform.position.y;
 									this.equiptext.transform.position = z;
 									this.equiptext.SetActiveRecursively(true);
 									break;
@@ -2036,12 +2004,12 @@ public class storecallback : MonoBehaviour
 	/// </summary>
 	public virtual void ItemLoad ()
 	{
-		string[] a = PlayerPrefs.GetString("itemdata").Split(',');
+		string[] names = PlayerPrefs.GetString("itemdata").Split(',');
 		int i = 0;
-		this.ItemData = new Array(Extensions.get_length(a));
-		for (i = 0; i < Extensions.get_length(a); i++)
+		this.ItemData = new Array(Extensions.get_length(names));
+		for (i = 0; i < Extensions.get_length(names); i++)
 		{
-			this.ItemData[i] = (string)a[i];
+			this.ItemData[i] = names[i];
 		}
 	}
 
@@ -2051,64 +2019,56 @@ public class storecallback : MonoBehaviour
 	public virtual void tap_shoot_01 ()
 	{
 		StartCoroutine("tapPanelfalse");
-		float w;
 		Vector3 x;
 		x = this.taplight.transform.position;
-		x.y = w = 4.8F;
+		x.y = 4.8F;
 		this.taplight.transform.position = x;
 		this.TapPanel[0].SetActiveRecursively(true);
-		float pz;
 		Vector3 p;
 		p = this.TapPanel[0].transform.position;
-		p.z = pz = 0;
+		p.z = 0;
 		this.TapPanel[0].transform.position = p;
 	}
 
 	public virtual void tap_throw_01 ()
 	{
 		StartCoroutine("tapPanelfalse");
-		float w;
 		Vector3 x;
 		x = this.taplight.transform.position;
-		x.y = w = 2.97F;
+		x.y = 2.97F;
 		this.taplight.transform.position = x;
 		this.TapPanel[1].SetActiveRecursively(true);
-		float pz;
 		Vector3 p;
 		p = this.TapPanel[1].transform.position;
-		p.z = pz = 0;
+		p.z = 0;
 		this.TapPanel[1].transform.position = p;
 	}
 
 	public virtual void tap_summons ()
 	{
 		StartCoroutine("tapPanelfalse");
-		float w;
 		Vector3 x;
 		x = this.taplight.transform.position;
-		x.y = w = 1.2F;
+		x.y = 1.2F;
 		this.taplight.transform.position = x;
 		this.TapPanel[2].SetActiveRecursively(true);
-		float pz;
 		Vector3 p;
 		p = this.TapPanel[2].transform.position;
-		p.z = pz = 0;
+		p.z = 0;
 		this.TapPanel[2].transform.position = p;
 	}
 
 	public virtual void tap_dragon ()
 	{
 		StartCoroutine("tapPanelfalse");
-		float w;
 		Vector3 x;
 		x = this.taplight.transform.position;
-		x.y = w = -0.65F;
+		x.y = -0.65F;
 		this.taplight.transform.position = x;
 		this.TapPanel[3].SetActiveRecursively(true);
-		float pz;
 		Vector3 p;
 		p = this.TapPanel[3].transform.position;
-		p.z = pz = 0;
+		p.z = 0;
 		this.TapPanel[3].transform.position = p;
 	}
 
@@ -2122,10 +2082,9 @@ public class storecallback : MonoBehaviour
 		int i = 0;
 		for (; i < Extensions.get_length(this.TapPanel); i++)
 		{
-			float w;
 			Vector3 x;
 			x = this.TapPanel[i].transform.position;
-			x.z = w = 15;
+			x.z = 15;
 			this.TapPanel[i].transform.position = x;
 			this.TapPanel[i].SetActiveRecursively(false);
 		}
@@ -2137,10 +2096,9 @@ public class storecallback : MonoBehaviour
 	/// </summary>
 	public virtual void UpgradeEffect ()
 	{
-		float w;
 		Vector3 x;
 		x = this.PauseCollider.transform.position;
-		x.z = w = -8.5F;
+		x.z = -8.5F;
 		this.PauseCollider.transform.position = x;
 		this.upgradeEffect.SetActiveRecursively(true);
 		this.StartCoroutine("UpgradeEffectOff");
@@ -2160,10 +2118,9 @@ public class storecallback : MonoBehaviour
 	public virtual IEnumerator UpgradeEffectOff ()
 	{
 		yield return new WaitForSeconds(1.8F);
-		float w;
 		Vector3 x;
 		x = this.PauseCollider.transform.position;
-		x.z = w = -6F;
+		x.z = -6F;
 		this.PauseCollider.transform.position = x;
 		this.upgradeEffect.SetActiveRecursively(false);
 		yield return new WaitForSeconds(0.1F);
@@ -2179,9 +2136,8 @@ public class storecallback : MonoBehaviour
 	/// </summary>
 	public virtual void Upgrade ()
 	{
-		bool sc = true;
 		int attack = RuntimeServices.UnboxInt32(this.ItemAttri[0]);
-		int price = RuntimeServices.UnboxInt32(this.ItemAttri[6]);
+		int tier = RuntimeServices.UnboxInt32(this.ItemAttri[6]);
 		int posion = RuntimeServices.UnboxInt32(this.ItemAttri[1]);
 		int posionP = 2;
 		int liferecovery = RuntimeServices.UnboxInt32(this.ItemAttri[2]);
@@ -2193,13 +2149,13 @@ public class storecallback : MonoBehaviour
 		int upgrade = RuntimeServices.UnboxInt32(this.ItemAttri[4]);
 		int upgradeP = default(int);
 		// Tiers 1–2 gain 5% per upgrade; tier 3 and above gain 2%.
-		if (price < 3)
+		if (tier < 3)
 		{
 			upgradeP = 5;
 		}
 		else
 		{
-			if (price > 2)
+			if (tier > 2)
 			{
 				upgradeP = 2;
 			}
@@ -2215,9 +2171,7 @@ public class storecallback : MonoBehaviour
 		{
 			if (upgrade == 0 && this.totalCoin >= cost * 0.02F)
 			{
-				float mat = cost * 0.02F;
-				int mat_i = UnityBuiltins.parseInt(mat);
-				PlayerPrefs.SetInt("bdcoins", this.totalCoin - mat_i);
+				PlayerPrefs.SetInt("bdcoins", this.totalCoin - UnityBuiltins.parseInt(cost * 0.02F));
 				upgradedamage = attack * (upgradeP * 0.01F);
 				upgradedamage = Mathf.Ceil(upgradedamage);
 				attack = (int)(attack + upgradedamage);
@@ -2273,9 +2227,7 @@ public class storecallback : MonoBehaviour
 				{
 					if (upgrade == 1 && this.totalCoin >= cost * 0.03F)
 					{
-						float @ref = cost * 0.03F;
-						int ref_i = UnityBuiltins.parseInt(@ref);
-						PlayerPrefs.SetInt("bdcoins", this.totalCoin - ref_i);
+						PlayerPrefs.SetInt("bdcoins", this.totalCoin - UnityBuiltins.parseInt(cost * 0.03F));
 						upgradedamage = attack * (upgradeP * 0.01F);
 						upgradedamage = Mathf.Ceil(upgradedamage);
 						attack = (int)(attack + upgradedamage);
@@ -2326,9 +2278,7 @@ public class storecallback : MonoBehaviour
 						{
 							if (upgrade > 1 && this.totalCoin >= cost * 0.02F * upgrade)
 							{
-								float ref_0 = cost * 0.02F * upgrade;
-								int ref_i0 = UnityBuiltins.parseInt(ref_0);
-								PlayerPrefs.SetInt("bdcoins", this.totalCoin - ref_i0);
+								PlayerPrefs.SetInt("bdcoins", this.totalCoin - UnityBuiltins.parseInt(cost * 0.02F * upgrade));
 								upgradedamage = attack * (upgradeP * 0.01F);
 								upgradedamage = Mathf.Ceil(upgradedamage);
 								attack = (int)(attack + upgradedamage);
@@ -2383,7 +2333,7 @@ public class storecallback : MonoBehaviour
 		}
 		else
 		{
-			if (upgrade < 10 && this.weaponKey[this.ItemNumber].active == sc)
+			if (upgrade < 10 && this.weaponKey[this.ItemNumber].active == true)
 			{
 				this.goCashString = "upgrade";
 				this.GoCashOpen();
@@ -2415,9 +2365,8 @@ public class storecallback : MonoBehaviour
 	/// </summary>
 	public virtual void DragonUpgrade ()
 	{
-		bool sc = true;
 		int attack = RuntimeServices.UnboxInt32(this.DragonData[0]);
-		int price = RuntimeServices.UnboxInt32(this.DragonData[4]);
+		int tier = RuntimeServices.UnboxInt32(this.DragonData[4]);
 		int liferecovery = RuntimeServices.UnboxInt32(this.DragonData[1]);
 		int liferecoveryP = 5;
 		int Manarecovery = RuntimeServices.UnboxInt32(this.DragonData[2]);
@@ -2428,13 +2377,13 @@ public class storecallback : MonoBehaviour
 		float Manarecoveryamount = default(float);
 		float cost = RuntimeServices.UnboxSingle(this.DragonData[5]);
 		int upgradeP = default(int);
-		if (price == 1)
+		if (tier == 1)
 		{
 			upgradeP = 10;
 		}
 		else
 		{
-			if (price > 1)
+			if (tier > 1)
 			{
 				upgradeP = 5;
 			}
@@ -2446,9 +2395,7 @@ public class storecallback : MonoBehaviour
 				// The effect starts before the charge on this path. Its label reload comes 1.9 s
 				// later, after DragonSave at the end of this method.
 				this.UpgradeEffect();
-				float mat = cost * 0.02F;
-				int mat_i = UnityBuiltins.parseInt(mat);
-				PlayerPrefs.SetInt("bdcoins", this.totalCoin - mat_i);
+				PlayerPrefs.SetInt("bdcoins", this.totalCoin - UnityBuiltins.parseInt(cost * 0.02F));
 				upgradedamage = attack * (upgradeP * 0.01F);
 				upgradedamage = Mathf.Ceil(upgradedamage);
 				attack = (int)(attack + upgradedamage);
@@ -2478,9 +2425,7 @@ public class storecallback : MonoBehaviour
 					if (upgrade == 1 && this.totalCoin >= cost * 0.03F)
 					{
 						this.UpgradeEffect();
-						float @ref = cost * 0.03F;
-						int ref_i = UnityBuiltins.parseInt(@ref);
-						PlayerPrefs.SetInt("bdcoins", this.totalCoin - ref_i);
+						PlayerPrefs.SetInt("bdcoins", this.totalCoin - UnityBuiltins.parseInt(cost * 0.03F));
 						upgradedamage = attack * (upgradeP * 0.01F);
 						upgradedamage = Mathf.Ceil(upgradedamage);
 						attack = (int)(attack + upgradedamage);
@@ -2510,9 +2455,7 @@ public class storecallback : MonoBehaviour
 							if (upgrade > 1 && this.totalCoin >= cost * 0.02F * upgrade)
 							{
 								this.UpgradeEffect();
-								float ref_0 = cost * 0.02F * upgrade;
-								int ref_i0 = UnityBuiltins.parseInt(ref_0);
-								PlayerPrefs.SetInt("bdcoins", this.totalCoin - ref_i0);
+								PlayerPrefs.SetInt("bdcoins", this.totalCoin - UnityBuiltins.parseInt(cost * 0.02F * upgrade));
 								upgradedamage = attack * (upgradeP * 0.01F);
 								upgradedamage = Mathf.Ceil(upgradedamage);
 								attack = (int)(attack + upgradedamage);
@@ -2545,7 +2488,7 @@ public class storecallback : MonoBehaviour
 		}
 		else
 		{
-			if (upgrade < 10 && this.dragonKey[this.dragonNumber].active == sc)
+			if (upgrade < 10 && this.dragonKey[this.dragonNumber].active == true)
 			{
 				this.goCashString = "upgrade";
 				this.GoCashOpen();

@@ -43,16 +43,15 @@ public class targeting : MonoBehaviour
 
     public virtual void Update()
     {
-        bool playerCheck = true;
 
         // Looked up by name every frame. Missile aiming dereferences it, so an absent Player
         // object throws for Missile and Machine weapons.
-        GameObject player = (GameObject.Find("Player") as GameObject);
+        GameObject player = GameObject.Find("Player");
         _position = transform.position;
         _rotation = transform.rotation;
 
         // Every weapon stays idle unless gameManger.playerCheck is true.
-        if (gameManger.playerCheck == playerCheck)
+        if (gameManger.playerCheck == true)
         {
             // A coroutine is started every frame. Only the nextfirebomb time check inside it keeps
             // the fire rate, so that check must stay ahead of any yield.

@@ -88,22 +88,21 @@ public class teammove : MonoBehaviour
 	}
 	
 	public virtual void Update(){
-        bool check = true;        
 
 		// StartCoroutine runs enemyMove at once up to its first yield, and a new run starts every
 		// frame. Only the Rush02 branch yields, so its charge step lands one second after the
 		// frame that started it.
 		StartCoroutine("enemyMove");
 		StartCoroutine("enemyDie");
-        if (gameManger.playerCheck == check)
+        if (gameManger.playerCheck == true)
             bossUnitSpawn();
         // The stage 12 charge runs only on the object named 12_2(Clone).
-        if (gameObject.name == "12_2(Clone)" && gameObject.active == check)
+        if (gameObject.name == "12_2(Clone)" && gameObject.active == true)
             bossRush();
         BlizzardSpawn();
         BossSkill24();
         stage25spawn();
-        if (gameManger.BossCheck == check)
+        if (gameManger.BossCheck == true)
             boss36Rush();
         BossSkill43();
 	}
@@ -114,11 +113,10 @@ public class teammove : MonoBehaviour
 	/// seconds 49 and 50 and stays still until then.
 	/// </summary>
 	public virtual void stage25spawn(){
-		bool sybong	= true;
 		gameManger gameManger = (gameManger)GameObject.Find ("gameManger").GetComponent (typeof(gameManger));
 		// && binds tighter than ||, so this reads as (stage 25 and RandomUnittwo) or (stage 31 and
 		// RandomUnittwo).
-		if(mapmove.stageLevel==25&&RandomUnittwo==sybong||mapmove.stageLevel==31&&RandomUnittwo==sybong)
+		if(mapmove.stageLevel==25&&RandomUnittwo==true||mapmove.stageLevel==31&&RandomUnittwo==true)
 		{
 			if(gameManger.myTimer<mapmove.BossSpawnTime){
 			movespeed = 0f;
@@ -186,7 +184,6 @@ public class teammove : MonoBehaviour
 
     public virtual void boss36Rush()
     {
-        bool check = true;
         // Stages 36, 39 and 48 share this charge. Rush02 is included so the check still holds
         // during a charge.
         if (((enemyType == EnemyMove.BossunitRandom && mapmove.stageLevel == 36) || (enemyType == EnemyMove.Rush02 && mapmove.stageLevel == 36) || (enemyType == EnemyMove.BossunitRandom && mapmove.stageLevel == 39) || (enemyType == EnemyMove.Rush02 && mapmove.stageLevel == 39) || (enemyType == EnemyMove.BossunitRandom && mapmove.stageLevel == 48) || (enemyType == EnemyMove.Rush02 && mapmove.stageLevel == 48)))
@@ -203,7 +200,7 @@ public class teammove : MonoBehaviour
                 StopCoroutine("Boss36Rushdelay");
             // A new delay starts every frame. The first to finish switches to Rush02, and later
             // ones repeat the same assignments.
-            if (gameManger.BossCheck == check)
+            if (gameManger.BossCheck == true)
                 StartCoroutine("Boss36Rushdelay");
             }
     }
@@ -213,14 +210,13 @@ public class teammove : MonoBehaviour
     /// </summary>
     public virtual void boss36Rushoff()
     {
-        bool check = true;
         gameManger gameManger = (gameManger)GameObject.Find("gameManger").GetComponent(typeof(gameManger));
         targeting _fly = (targeting)GameObject.Find("targetWeapon_dash").GetComponent(typeof(targeting));
         movespeed = 0;
     
         gameManger.Boss36Speed = 0;
         transform.position = new Vector3(10, 7, 0);
-        if (GameObject.Find("targetWeapon_dash").active == check)
+        if (GameObject.Find("targetWeapon_dash").active == true)
             _fly.aniclipattack.Play("fly", PlayMode.StopAll);
         enemyType = EnemyMove.BossunitRandom;
         movespeed = 3;
@@ -228,19 +224,18 @@ public class teammove : MonoBehaviour
     }
     public virtual IEnumerator Boss36Rushdelay()
     {
-        bool check = true;
         gameManger functionCall = (gameManger)GameObject.Find("gameManger").GetComponent(typeof(gameManger));
         targeting _fly = (targeting)GameObject.Find("targetWeapon_dash").GetComponent(typeof(targeting));
 
         // The first charge waits 5 s and every later one 4 s, because the flag is cleared after
         // the first charge and never set again here.
-        if (boss36Rushdelay == check)
+        if (boss36Rushdelay == true)
             yield return new WaitForSeconds(5f);
         else if (boss36Rushdelay == false)
             yield return new WaitForSeconds(4f);
 
         enemyType = EnemyMove.Rush02;
-        if (GameObject.Find("targetWeapon_dash").active == check)
+        if (GameObject.Find("targetWeapon_dash").active == true)
             _fly.Dash();
         movespeed = 10;
         functionCall.Boss36Speed = 10;
@@ -253,8 +248,7 @@ public class teammove : MonoBehaviour
     /// </summary>
     public virtual void BlizzardSpawn()
     {
-        bool check = true;
-        if (enemyType == EnemyMove.BossunitRandom && mapmove.stageLevel == 21 && gameManger.BossCheck == check)
+        if (enemyType == EnemyMove.BossunitRandom && mapmove.stageLevel == 21 && gameManger.BossCheck == true)
         {
             targeting targeting = (targeting)GameObject.Find("targetWeapon_21").GetComponent(typeof(targeting));
             if (enemy_life_gage[0].Value < 0.8f && BlizzardCall == 0)
@@ -327,8 +321,7 @@ public class teammove : MonoBehaviour
 
     public virtual void BossSkill24()
     {
-        bool check = true;
-        if (enemyType == EnemyMove.BossunitRandom && mapmove.stageLevel == 24 && gameManger.BossCheck == check)
+        if (enemyType == EnemyMove.BossunitRandom && mapmove.stageLevel == 24 && gameManger.BossCheck == true)
         {
             targeting targeting = (targeting)GameObject.Find("targetWeapon_24").GetComponent(typeof(targeting));
             if (enemy_life_gage[0].Value < 0.8f && bossSkill24 == 0)
@@ -454,9 +447,8 @@ public class teammove : MonoBehaviour
     }
     public virtual IEnumerator BossSkill43Off()
     {
-        bool check = true;
         yield return new WaitForSeconds(6f);
-        if (gameManger.Bossskill43 == check)
+        if (gameManger.Bossskill43 == true)
         {
             // unitcall is the same counter that bossUnitSpawn uses. It only steps if the flag is
             // still raised after 6 s, and clearing the flag lets the next band fire. The band's
@@ -651,7 +643,6 @@ public class teammove : MonoBehaviour
     /// </summary>
     public virtual void SetVelXY()
     {
-        bool check = true;
 	if (transform.position.x<2.5f && RandomUnittwo==false)
 		vel.x = movespeed * Random.value;
         else if (transform.position.x > 6.5f&&RandomUnittwo==false)
@@ -660,15 +651,14 @@ public class teammove : MonoBehaviour
             vel.y = movespeed * Random.value;
         else if (transform.position.y > 4)
             vel.y = -movespeed * Random.value;
-        if (transform.position.x < -8 && RandomUnittwo == check)
+        if (transform.position.x < -8 && RandomUnittwo == true)
             vel.x = movespeed * Random.value;
-        else if (transform.position.x > 2 && RandomUnittwo == check)
+        else if (transform.position.x > 2 && RandomUnittwo == true)
             vel.x = -movespeed * Random.value;
     }
 
     public virtual IEnumerator enemyMove()
     {
-        bool check = true;
         GameObject playtarget = GameObject.Find("Player");
 
         BossMove();
@@ -676,7 +666,7 @@ public class teammove : MonoBehaviour
         if (enemyType == EnemyMove.Rush01)
             transform.Translate(new Vector3(-movespeed, 0, 0) * Time.deltaTime);
 
-        if (enemyType == EnemyMove.Rush02 && gameManger.playerCheck == check)
+        if (enemyType == EnemyMove.Rush02 && gameManger.playerCheck == true)
             if (transform.position.x > 7.5f)
                 transform.Translate(new Vector3(-movespeed, 0, 0) * Time.deltaTime);
             else if (transform.position.x < 7.5f)
@@ -688,7 +678,7 @@ public class teammove : MonoBehaviour
             }
         // TopPass enters from y 8 moving down until below y 2, then turns and leaves upward, and
         // enemyDie recycles it above y 9. TopPassRe mirrors this from y -8.
-        if (TopPassC == check)
+        if (TopPassC == true)
         {
             if (enemyType == EnemyMove.TopPass)
                 transform.Translate(new Vector3(0, movespeed, 0) * Time.deltaTime);
@@ -701,7 +691,7 @@ public class teammove : MonoBehaviour
                 if (transform.position.y < 2)
                     TopPassC = true;
         }
-        if (TopPassC == check)
+        if (TopPassC == true)
         {
             if (enemyType == EnemyMove.TopPassRe)
                 transform.Translate(new Vector3(0, -movespeed, 0) * Time.deltaTime);
@@ -727,7 +717,7 @@ public class teammove : MonoBehaviour
                     TopDownCC = true;
                 }
         }
-        else if (TopDownC == check && TopDownCC == check)
+        else if (TopDownC == true && TopDownCC == true)
         {
             if (enemyType == EnemyMove.TopDown)
                 transform.Translate(new Vector3(0, movespeed, 0) * Time.deltaTime);
@@ -749,7 +739,7 @@ public class teammove : MonoBehaviour
                     TopDownCC = true;
                 }
         }
-        else if (TopDownC == check && TopDownCC == check)
+        else if (TopDownC == true && TopDownCC == true)
         {
             if (enemyType == EnemyMove.unitTopDown)
                 transform.Translate(new Vector3(0, movespeed, 0) * Time.deltaTime);
@@ -771,7 +761,7 @@ public class teammove : MonoBehaviour
                     TopDownCC = true;
                 }
         }
-        else if (TopDownC == check && TopDownCC == check)
+        else if (TopDownC == true && TopDownCC == true)
         {
             if (enemyType == EnemyMove.unitTopDownRe)
                 transform.Translate(new Vector3(0, -movespeed, 0) * Time.deltaTime);
@@ -793,13 +783,13 @@ public class teammove : MonoBehaviour
 	                else if (transform.position.x < 6.5f && RandomUnittwo==false)
 	                    UnitRandomC = true;
 
-	                if (transform.position.x > 2f && RandomUnittwo==check)
+	                if (transform.position.x > 2f && RandomUnittwo==true)
 	                    transform.Translate(new Vector3(-movespeed, 0, 0) * Time.deltaTime);
-	                else if (transform.position.x < 2f && RandomUnittwo==check)
+	                else if (transform.position.x < 2f && RandomUnittwo==true)
 	                    UnitRandomC = true;
 	            }
         }
-        else if (UnitRandomC == check && enemyType == EnemyMove.unitRandom)
+        else if (UnitRandomC == true && enemyType == EnemyMove.unitRandom)
         {
 
             // The unit takes a new random heading every switchDirection seconds (3 by default).
@@ -816,7 +806,7 @@ public class teammove : MonoBehaviour
                 SetVelXY();
                 curTime = 0;
             }
-            if (transform.position.x < -8 && RandomUnittwo == check)
+            if (transform.position.x < -8 && RandomUnittwo == true)
             {
                 SetVelXY();
                 curTime = 0;
@@ -826,7 +816,7 @@ public class teammove : MonoBehaviour
                 SetVelXY();
                 curTime = 0;
             }
-            if (transform.position.x > 2f && RandomUnittwo == check)
+            if (transform.position.x > 2f && RandomUnittwo == true)
             {
                 SetVelXY();
                 curTime = 0;
@@ -853,7 +843,7 @@ public class teammove : MonoBehaviour
                 else if (transform.position.x < 6.5f)
                     BossUnitRandomC = true;
         }
-        else if (BossUnitRandomC == check && enemyType == EnemyMove.BossunitRandom)
+        else if (BossUnitRandomC == true && enemyType == EnemyMove.BossunitRandom)
         {
             if (curTime < switchDirection)
                 curTime += 1 * Time.deltaTime;
@@ -889,17 +879,17 @@ public class teammove : MonoBehaviour
         {
             Transform child = gameObject.transform.FindChild("36_1_child");
 
-            if (gameManger.playerCheck == check)
+            if (gameManger.playerCheck == true)
                 transform.Translate(new Vector3(playtarget.transform.position.x - transform.position.x, playtarget.transform.position.y - transform.position.y, 0) * Time.deltaTime * movespeed);
 
             // rotatebreak records the facing, so the child flips 180° only when the player crosses
             // to the other side, and only while the player is alive.
-            if (gameManger.playerCheck == check && playtarget.transform.position.x < transform.position.x && rotatebreak == false)
+            if (gameManger.playerCheck == true && playtarget.transform.position.x < transform.position.x && rotatebreak == false)
             {
                 rotatebreak = true;
                 child.Rotate(0, 180, 0);
             }
-            else if (gameManger.playerCheck == check && playtarget.transform.position.x > transform.position.x && rotatebreak == check)
+            else if (gameManger.playerCheck == true && playtarget.transform.position.x > transform.position.x && rotatebreak == true)
             {
                 rotatebreak = false;
                 child.Rotate(0, 180, 0);
@@ -913,7 +903,6 @@ public class teammove : MonoBehaviour
     /// </summary>
     public virtual void BossMove()
     {
-        bool check = true;
         if (enemyType == EnemyMove.BossCheck && bossMinmove == false)
             transform.Translate(new Vector3(-movespeed, 0, 0) * Time.deltaTime);
         if (enemyType == EnemyMove.BossCheck)
@@ -922,7 +911,7 @@ public class teammove : MonoBehaviour
                 bossMinmove = true;
                 transform.Translate(new Vector3(-movespeed, 0, 0) * Time.deltaTime);
             }
-        if (enemyType == EnemyMove.BossCheck && bossMinmove == check)
+        if (enemyType == EnemyMove.BossCheck && bossMinmove == true)
             transform.Translate(new Vector3(movespeed, 0, 0) * Time.deltaTime);
     }
 	public virtual void enemyDie()
@@ -981,7 +970,6 @@ public class teammove : MonoBehaviour
 	}
     public virtual void _enemydie()
     {
-        bool check = true;
         gameManger gameManger = (gameManger)GameObject.Find("gameManger").GetComponent(typeof(gameManger));
         if (enemyType == EnemyMove.Rush01 && mapmove.BossSpawnTime > 0 || enemyType == EnemyMove.Rush02 && mapmove.BossSpawnTime > 0 && mapmove.stageLevel != 12)
             respawn();
@@ -1042,7 +1030,7 @@ public class teammove : MonoBehaviour
         }
         // Only reached while BossCheck is still true, that is, when this object's type did not
         // clear it above. The 21_2 enemy then loses its immunity.
-        if (mapmove.stageLevel == 21 && gameManger.BossCheck == check)
+        if (mapmove.stageLevel == 21 && gameManger.BossCheck == true)
         {
             enemy_01_01 enemy_01_01 = (enemy_01_01)GameObject.Find("21_2").GetComponent(typeof(enemy_01_01));
             enemy_01_01.EImmuneType = EImmune.none;
@@ -1055,10 +1043,9 @@ public class teammove : MonoBehaviour
     /// </summary>
     public virtual void respawn()
     {
-        bool check = true;
 
         gameManger gameManger = (gameManger)GameObject.Find("gameManger").GetComponent(typeof(gameManger));
-        if (gameManger.BossCheck == check)
+        if (gameManger.BossCheck == true)
             enemy_life_gage[0].Value = 1;
 	}
 }

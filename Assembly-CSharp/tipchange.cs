@@ -21,10 +21,10 @@ public class tipchange : MonoBehaviour
 		tipstring[9] = "Tip : Draco is available as offensive, immune and special type.";
 		tipstring[10] = "Tip : Endless mode doesn't spend stone.";
 		tipstring[11] = "Tip : You can find treasure from Endless mode.";
-		// Integer Range excludes the max, so num is 0 to 11; keep it equal to the array size when
+		// Integer Range excludes the max, so tipIndex is 0 to 11; keep it equal to the array size when
 		// adding tips.
-		int num = Random.Range(0,12);
+		int tipIndex = Random.Range(0,12);
 		
-		tiptext.text = tipstring[num];
+		tiptext.text = tipstring[tipIndex];
 	}
 }

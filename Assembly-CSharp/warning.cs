@@ -16,14 +16,10 @@ public class warning : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		bool flag;
-		
-		flag = true;
-		
 		if(!fadeCheck)
 			StartCoroutine(fadein());
 
-		else if( fadeCheck == flag)
+		else if( fadeCheck)
 			StartCoroutine(fadeout());
 	}
 	
