@@ -48,21 +48,20 @@ public class addText : MonoBehaviour
 		// The integer overload of Range excludes its maximum, so the result is 1 to 4. Each value
 		// picks one of four vertical quarter bands of the texture.
 		offsetRandom = UnityEngine.Random.Range(1, 5);
-		int _switch = offsetRandom;
 
-		if (_switch == 1)
+		if (offsetRandom == 1)
 		{
 			hk.renderer.material.mainTextureOffset = new Vector2(0, 0);
 		}
-		else if (_switch == 2)
+		else if (offsetRandom == 2)
 		{
 			hk.renderer.material.mainTextureOffset = new Vector2(0, 0.25f);
 		}
-		else if (_switch == 3)
+		else if (offsetRandom == 3)
 		{
 			hk.renderer.material.mainTextureOffset = new Vector2(0, 0.5f);
 		}
-		else if (_switch == 4)
+		else if (offsetRandom == 4)
 		{
 			hk.renderer.material.mainTextureOffset = new Vector2(0, 0.75f);
 		}

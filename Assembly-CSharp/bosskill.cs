@@ -27,9 +27,9 @@ public class bosskill : MonoBehaviour
 	{
 		gameManger gm = (gameManger)GameObject.Find("gameManger").GetComponent(typeof(gameManger));
 
-		float par = default(float);
+		float maxReward = default(float);
 		int Max_par = default(int);
-		float M_slash7 = default(float);
+		float minReward = default(float);
 		int min_par = default(int);
 
 		int SumWDLevel = gm.WeaponLevel + gm.DragonLevel;
@@ -42,24 +42,24 @@ public class bosskill : MonoBehaviour
 		{
 			// For example, at stage 10 with enough item level, the reward is drawn between 7000
 			// and 12000.
-			par = mapmove.stageLevel * 1200;
-			Max_par = UnityBuiltins.parseInt(par);
-			M_slash7 = mapmove.stageLevel * 1000 * 0.7f;
-			min_par = UnityBuiltins.parseInt(M_slash7);
+			maxReward = mapmove.stageLevel * 1200;
+			Max_par = UnityBuiltins.parseInt(maxReward);
+			minReward = mapmove.stageLevel * 1000 * 0.7f;
+			min_par = UnityBuiltins.parseInt(minReward);
 		}
 		else if (mapmove.itemLevel == SumWDLevel - 1)
 		{
-			par = mapmove.stageLevel * 1000 * 0.6f;
-			Max_par = UnityBuiltins.parseInt(par);
-			M_slash7 = mapmove.stageLevel * 1000 * 0.4f;
-			min_par = UnityBuiltins.parseInt(M_slash7);
+			maxReward = mapmove.stageLevel * 1000 * 0.6f;
+			Max_par = UnityBuiltins.parseInt(maxReward);
+			minReward = mapmove.stageLevel * 1000 * 0.4f;
+			min_par = UnityBuiltins.parseInt(minReward);
 		}
 		else if (mapmove.itemLevel < SumWDLevel - 1)
 		{
-			par = mapmove.stageLevel * 1000 * 0.2f;
-			Max_par = UnityBuiltins.parseInt(par);
-			M_slash7 = mapmove.stageLevel * 1000 * 0.1f;
-			min_par = UnityBuiltins.parseInt(M_slash7);
+			maxReward = mapmove.stageLevel * 1000 * 0.2f;
+			Max_par = UnityBuiltins.parseInt(maxReward);
+			minReward = mapmove.stageLevel * 1000 * 0.1f;
+			min_par = UnityBuiltins.parseInt(minReward);
 		}
 
 		// The integer overload of Range excludes Max_par, and the draw is then rounded down to a

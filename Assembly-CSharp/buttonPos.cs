@@ -26,38 +26,38 @@ public class buttonPos : MonoBehaviour
 		// PosValue needs at least five entries, in this order: 1610, 0302, 0304, 0305, 1024.
 		if (screen.uiValue == "1610")
 		{
-			Vector3 par_0001;
-			par_0001 = transform.position;
-			par_0001.y = PosValue[0];
-			transform.position = par_0001;
+			Vector3 position;
+			position = transform.position;
+			position.y = PosValue[0];
+			transform.position = position;
 		}
 		else if (screen.uiValue == "0302")
 		{
-			Vector3 par_0003;
-			par_0003 = transform.position;
-			par_0003.y = PosValue[1];
-			transform.position = par_0003;
+			Vector3 position;
+			position = transform.position;
+			position.y = PosValue[1];
+			transform.position = position;
 		}
 		else if (screen.uiValue == "0304")
 		{
-			Vector3 par_0005;
-			par_0005 = transform.position;
-			par_0005.y = PosValue[2];
-			transform.position = par_0005;
+			Vector3 position;
+			position = transform.position;
+			position.y = PosValue[2];
+			transform.position = position;
 		}
 		else if (screen.uiValue == "0305")
 		{
-			Vector3 par_0007;
-			par_0007 = transform.position;
-			par_0007.y = PosValue[3];
-			transform.position = par_0007;
+			Vector3 position;
+			position = transform.position;
+			position.y = PosValue[3];
+			transform.position = position;
 		}
 		else if (screen.uiValue == "1024")
 		{
-			Vector3 par_0009;
-			par_0009 = transform.position;
-			par_0009.y = PosValue[4];
-			transform.position = par_0009;
+			Vector3 position;
+			position = transform.position;
+			position.y = PosValue[4];
+			transform.position = position;
 		}
 	}
 
